@@ -1,0 +1,10 @@
+namespace BrareTro
+{
+    public enum Animation
+    {
+        None,
+        Turning,
+        Reversing,
+        Gone
+    }
+}

@@ -1,0 +1,10 @@
+namespace BrareTro
+{
+    public enum AsteroidDensity
+    {
+        None,
+        Low,
+        Medium,
+        High
+    }
+}

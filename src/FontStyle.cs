@@ -1,0 +1,37 @@
+namespace BrareTro
+{
+    public enum FontStyle
+    {
+        Letterset,
+        BBTiles,
+        cat_tiles,
+        Keypads,
+        grade_Tiles,
+        Tileset1,
+        Tileset2,
+        Tileset3,
+        Tileset4,
+        Tileset5,
+        Tileset6,
+        Tileset7,
+        Tileset8,
+        Tileset9,
+        Tileset10,
+        Tileset11,
+        Tileset12,
+        Tileset13,
+        Tileset14,
+        PirateTiles,
+        Small,
+        Large,
+        Hangman,
+        ScoreFields,
+        Podiums,
+        Icons,
+        Tilebacks,
+        TilebacksMUM,
+        Selectors,
+        RoundsFont,
+        Font01
+    }
+}

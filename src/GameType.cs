@@ -1,0 +1,10 @@
+namespace BrareTro
+{
+    public enum GameType
+    {
+        Pairs,
+        Hangman,
+        Random,
+        Both
+    }
+}

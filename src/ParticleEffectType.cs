@@ -1,0 +1,12 @@
+namespace BrareTro
+{
+    public enum ParticleEffectType
+    {
+        ShipSpawn,
+        ShipExplosion,
+        RocketTrail,
+        RocketExplosion,
+        MineExplosion,
+        LaserExplosion
+    }
+}

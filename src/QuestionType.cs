@@ -1,0 +1,12 @@
+namespace BrareTro
+{
+    public enum QuestionType
+    {
+        EQ,
+        MC,
+        TF,
+        Term,
+        Calc,
+        Unit
+    }
+}

@@ -1,0 +1,9 @@
+namespace BrareTro
+{
+    public enum SFName
+    {
+        BBTinyFont,
+        BBFont,
+        BBLrgFont
+    }
+}

@@ -1,0 +1,10 @@
+namespace BrareTro
+{
+    public enum ScreenState
+    {
+        TransitionOn,
+        Active,
+        TransitionOff,
+        Hidden
+    }
+}

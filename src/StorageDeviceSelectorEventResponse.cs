@@ -1,0 +1,9 @@
+namespace BrareTro
+{
+    public enum StorageDeviceSelectorEventResponse
+    {
+        None,
+        Prompt,
+        Force
+    }
+}

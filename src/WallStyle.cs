@@ -1,0 +1,10 @@
+namespace BrareTro
+{
+    public enum WallStyle
+    {
+        None,
+        One,
+        Two,
+        Three
+    }
+}
