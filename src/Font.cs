@@ -233,7 +233,12 @@ namespace BrareTro
             }
         }
 
-        public static void DrawSFScaled2(SpriteBatch spriteBatch, SFName fontName, int x, int y, string digits, Color color, int spacing, float xScale, float yScale, int speed, int amplitude, bool flash, bool bobble, int justify)
+        public static void DrawSFScaled2(SpriteBatch spriteBatch, SFName fontName, int x, int y, string digits, Color color, int spacing, float xScale, float yScale, int speed, int amplitude, bool flash, bool bobble, TextAlignment alignment)
+        {
+            DrawSFScaled2(spriteBatch, fontName, x, y, digits, color, spacing, xScale, yScale, speed, amplitude, flash, bobble, (int)alignment);
+        }
+
+        public static void DrawSFScaled2(SpriteBatch spriteBatch, SFName fontName, int x, int y, string digits, Color color, int spacing, float xScale, float yScale, int speed, int amplitude, bool flash = false, bool bobble = false, int justify = 1)
         {
             switch (fontName)
             {
@@ -370,7 +375,7 @@ namespace BrareTro
             }
         }
 
-        public static void DrawScaledUncorrected(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, string digits, Color color, int spacing, float scale, int speed, int amplitude, bool flash, bool bobble, int justify)
+        public static void DrawScaledUncorrected(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, string digits, Color color, int spacing, float scale, int speed, int amplitude, bool flash = false, bool bobble = false, int justify = 1)
         {
             Font.FontInfo fi;
             float width, totalwidth;

@@ -406,7 +406,7 @@ namespace BrareTro
                 WorldRules.gameOverMusic.Stop(AudioStopOptions.Immediate);
             }
             ExitScreen();
-            ScreenManager.AddScreen(new MainMenuScreen());
+            ScreenManager.AddScreen(new MainMenuScreenMUM());
 
         }
         /// <summary>
@@ -461,7 +461,7 @@ namespace BrareTro
 
             // Inititalize an assortment of useful variables
             Color color = Color.White;
-            double time = gameTime.TotalRealTime.TotalSeconds;
+            double time = gameTime.TotalGameTime.TotalSeconds;
             // Scale factor wobbling between 0.485 and 0.515, eight radians per second of real
             // time, used to make the text breathe.
             float pulsate = 0.5f + 0.015f * (float)Math.Cos(time * 8);

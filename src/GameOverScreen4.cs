@@ -388,7 +388,7 @@ namespace BrareTro
             if (WorldRules.remainingRounds != 0)
                 WorldRules.killGameplayScreen = true;
             ScreenManager.RemoveScreen(this);
-            ScreenManager.AddScreen(new MainMenuScreen());
+            ScreenManager.AddScreen(new MainMenuScreenMUM());
         }
 
         #endregion
@@ -408,7 +408,7 @@ namespace BrareTro
 
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
-            Color tintColor = new Color(255, 255, 255, TransitionAlpha);
+            Color tintColor = new Color(255, 255, 255, (int)TransitionAlpha);
             Color screenColor = Color.Red;
             Color titleColor = Color.LightGreen;
             Color textColor = Color.Gray;

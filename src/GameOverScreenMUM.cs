@@ -513,7 +513,7 @@ namespace BrareTro
 
 #endregion
 
-            SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
+            RelativeSpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             spriteBatch.Begin();
             spriteBatch.Draw(BGTexture, Vector2.Zero, WorldRules.currentBoardColor);
             spriteBatch.Draw(currentTitleTexture, currentTitlePosition, new Color(Color.White.R, Color.White.G, Color.White.B, TransitionAlpha));
@@ -527,7 +527,7 @@ namespace BrareTro
 
             // Pulses between 0.485 and 0.515 along a cosine of real time at 8 radians per second,
             // and is used only to throb the trial text.
-            float columnScale = 0.5f+0.015f * (float)Math.Cos(gameTime.TotalRealTime.TotalSeconds * 8);
+            float columnScale = 0.5f+0.015f * (float)Math.Cos(gameTime.TotalGameTime.TotalSeconds * 8);
 
             if (Guide.IsTrialMode)
             {

@@ -258,14 +258,14 @@ namespace BrareTro
         {
             // Rebuilt every frame with TransitionAlpha so that rows fade with the screen
             // transition. Colours run from red at the top rank to green at the bottom.
-            lineColor[0] = new Color(255, 0, 0, TransitionAlpha);
-            lineColor[1] = new Color(255, 100, 100, TransitionAlpha);
-            lineColor[2] = new Color(255, 155, 150, TransitionAlpha);
-            lineColor[3] = new Color(255, 200, 200, TransitionAlpha);
-            lineColor[4] = new Color(255, 255, 255, TransitionAlpha);
-            lineColor[5] = new Color(225, 255, 0, TransitionAlpha);
-            lineColor[6] = new Color(150, 255, 0, TransitionAlpha);
-            lineColor[7] = new Color(0, 255, 0, TransitionAlpha);
+            lineColor[0] = new Color(255, 0, 0, (int)TransitionAlpha);
+            lineColor[1] = new Color(255, 100, 100, (int)TransitionAlpha);
+            lineColor[2] = new Color(255, 155, 150, (int)TransitionAlpha);
+            lineColor[3] = new Color(255, 200, 200, (int)TransitionAlpha);
+            lineColor[4] = new Color(255, 255, 255, (int)TransitionAlpha);
+            lineColor[5] = new Color(225, 255, 0, (int)TransitionAlpha);
+            lineColor[6] = new Color(150, 255, 0, (int)TransitionAlpha);
+            lineColor[7] = new Color(0, 255, 0, (int)TransitionAlpha);
 
             // The screens beneath are darkened to 90% of the transition alpha.
             ScreenManager.FadeBackBufferToBlack(TransitionAlpha * 9 / 10);

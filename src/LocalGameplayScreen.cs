@@ -371,7 +371,7 @@ namespace BrareTro
         /// </summary>
         private void killGameplayScreen()
         {
-            ScreenManager.AddScreen(new MainMenuScreen());
+            ScreenManager.AddScreen(new MainMenuScreenMUM());
         }
         private void killGameplayScreen2()
         {

@@ -954,7 +954,7 @@ namespace BrareTro
                 case "1DIV2":
 
                     Rectangle MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (byte)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
 
                     PrintBoverC(spriteBatch, BBFont, color,
                        (int)resourcePosition.X, (int)resourcePosition.Y + 50, aName, bName, cName,
@@ -964,7 +964,7 @@ namespace BrareTro
                 case "2DIV1":
 
                     MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (byte)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
 
                     PrintBoverC(spriteBatch, BBFont, color,
                         (int)resourcePosition.X, (int)resourcePosition.Y + 50, aName, cName, bName,
@@ -974,7 +974,7 @@ namespace BrareTro
                 case "1TIMES2":
 
                     MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (byte)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
 
                     PrintBtimesC(spriteBatch, BBFont, color,
                         (int)resourcePosition.X, (int)resourcePosition.Y +50, aName, bName, cName,
@@ -984,7 +984,7 @@ namespace BrareTro
                 case "2TIMES1":
 
                     MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (byte)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
 
                     PrintBtimesC(spriteBatch, BBFont, color,
                         (int)resourcePosition.X, (int)resourcePosition.Y +50, aName, cName, bName,
@@ -1294,7 +1294,7 @@ namespace BrareTro
                     if (seeAnswer)
                     {
                         Rectangle dispAnwser = new Rectangle((int)optionAPosition.X, (int)optionAPosition.Y, 330, 60);
-                        ScreenManager.SpriteBatch.Draw(blankTexture, dispAnwser, new Color(28, 28, 28, (byte)(212 * TransitionAlpha / 255)));
+                        ScreenManager.SpriteBatch.Draw(blankTexture, dispAnwser, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
                         Font.DrawSFWrapped(this.ScreenManager.SpriteBatch, BBFont, questionRect.Width, (int)optionAPosition.X, (int)optionAPosition.Y, (numericAnswer) + " " + correctUnit, new Color(colorY.R, colorY.G, colorY.B, TransitionAlpha), 0, 1.6f, 1.6f, 2, 2, false, true);
                     }
                             

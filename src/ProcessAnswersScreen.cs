@@ -214,7 +214,7 @@ namespace BrareTro
             Viewport viewport = this.ScreenManager.GraphicsDevice.Viewport;
             Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
 
-            Color fadedColour = new Color(255, 255, 255, TransitionAlpha);
+            Color fadedColour = new Color(255, 255, 255, (int)TransitionAlpha);
 
             Color answerColour = Color.AliceBlue;
             Color markingColour = Color.LightGreen;

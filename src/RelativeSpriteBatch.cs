@@ -38,6 +38,15 @@ namespace BrareTro
             Resize();
         }
 
+        /// <summary>
+        /// Begins a batch blended as XNA 3.1 did, with colours not premultiplied by alpha, so that
+        /// a colour's alpha fades what is drawn with it.
+        /// </summary>
+        public void Begin()
+        {
+            Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
+        }
+
         // Recompute scale and offset from the current viewport
         public void Resize()
         {

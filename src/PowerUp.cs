@@ -1,0 +1,9 @@
+namespace BrareTro
+{
+    /// <summary>
+    /// A pickup floating in the arena; shots pass through it.
+    /// </summary>
+    public class PowerUp : GameplayObject
+    {
+    }
+}
