@@ -21,7 +21,9 @@ namespace BrareTro.Tests
     public sealed class GameDriver : IDisposable
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        static bool worldRulesLoaded;
+        const BindingFlags Statics = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+        static readonly Type[] statefulTypes = { typeof(WorldRules), typeof(OptionsMenuScreenMUM), typeof(BackgroundScreen), typeof(GameBoard) };
+        static Dictionary<FieldInfo, object> firstState;
 
         readonly GameTime time = new GameTime();
         readonly List<Keys> keys;
@@ -36,17 +38,49 @@ namespace BrareTro.Tests
             SetPaid(false);
 
             // Static settings live as long as the process; start each game from their first values.
-            if (worldRulesLoaded)
+            if (firstState != null)
             {
-                typeof(WorldRules).TypeInitializer.Invoke(null, null);
-                typeof(OptionsMenuScreenMUM).TypeInitializer.Invoke(null, null);
+                foreach (KeyValuePair<FieldInfo, object> field in firstState)
+                {
+                    field.Key.SetValue(null, Copy(field.Value));
+                }
             }
-            worldRulesLoaded = true;
+            CollisionManager.Collection.Clear();
 
             Game = new BoostMyPhysicsGame();
+            if (firstState == null)
+            {
+                firstState = statefulTypes.SelectMany(t => t.GetFields(Statics)).Where(f => !f.IsInitOnly && !f.IsLiteral).ToDictionary(f => f, f => Copy(f.GetValue(null)));
+            }
             keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Game.RunOneFrame();
             Screens = Game.Components.OfType<ScreenManager>().Single();
+        }
+
+        /// <summary>
+        /// A copy deep enough that the game's changes to it do not reach the original: arrays,
+        /// lists, and structs holding arrays are copied.
+        /// </summary>
+        static object Copy(object value)
+        {
+            if (value is Array array)
+            {
+                return array.Clone();
+            }
+            if (value is System.Collections.IList list)
+            {
+                return Activator.CreateInstance(value.GetType(), list);
+            }
+            if (value != null && value.GetType().IsValueType && !value.GetType().IsPrimitive && !value.GetType().IsEnum)
+            {
+                object copy = System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(value);
+                foreach (FieldInfo field in value.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.FieldType.IsArray))
+                {
+                    field.SetValue(copy, Copy(field.GetValue(copy)));
+                }
+                return copy;
+            }
+            return value;
         }
 
         /// <summary>
