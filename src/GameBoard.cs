@@ -51,8 +51,7 @@ namespace BrareTro
         internal readonly List<Tile> tiles = new List<Tile>();
         int columns;
         int rows;
-        int cursorColumn;
-        int cursorRow;
+        int cursor;
         int round;
         bool turnStarted;
 
@@ -151,8 +150,7 @@ namespace BrareTro
                 }
             }
 
-            cursorColumn = 0;
-            cursorRow = 0;
+            cursor = 0;
             activeTilesExist = true;
             changePlayer = false;
             turnStarted = false;
@@ -321,7 +319,7 @@ namespace BrareTro
                 MoveCursor();
                 if (input.SelectPressed)
                 {
-                    Tile tile = TileAt(cursorColumn, cursorRow);
+                    Tile tile = tiles[cursor];
                     if (tile.active && !tile.turned && !tile.Selected)
                     {
                         tile.Selected = true;
@@ -409,37 +407,28 @@ namespace BrareTro
         }
 
         /// <summary>
-        /// Moves the cursor one cell, wrapping at the edges. With navigation assist it carries on
-        /// past cells whose tile is gone or face up.
+        /// Moves the cursor one cell: left and right in reading order, up and down within the
+        /// column, wrapping round the board. With navigation assist it carries on past cells
+        /// whose tile is gone or face up.
         /// </summary>
         void MoveCursor()
         {
-            int dx = input.CursorLeft ? -1 : input.CursorRight ? 1 : 0;
-            int dy = input.CursorUp ? -1 : input.CursorDown ? 1 : 0;
-            if (dx == 0 && dy == 0)
+            int step = input.CursorLeft ? -1 : input.CursorRight ? 1 : input.CursorUp ? -columns : input.CursorDown ? columns : 0;
+            if (step == 0)
             {
                 return;
             }
 
-            int column = cursorColumn;
-            int row = cursorRow;
-            for (int step = 0; step < tiles.Count; step++)
+            int index = cursor;
+            for (int i = 0; i < tiles.Count; i++)
             {
-                column = (column + dx + columns) % columns;
-                row = (row + dy + rows) % rows;
-                Tile tile = TileAt(column, row);
-                if (!WorldRules.navAssist || (tile.active && !tile.turned))
+                index = (index + step + tiles.Count) % tiles.Count;
+                if (!WorldRules.navAssist || (tiles[index].active && !tiles[index].turned))
                 {
-                    cursorColumn = column;
-                    cursorRow = row;
+                    cursor = index;
                     return;
                 }
             }
-        }
-
-        Tile TileAt(int column, int row)
-        {
-            return tiles[row * columns + column];
         }
 
         #endregion
@@ -570,8 +559,8 @@ namespace BrareTro
             }
 
             int current = WorldRules.currentActivePlayer;
-            Vector2 cursor = TileAt(cursorColumn, cursorRow).Position;
-            Font.Draw(spriteBatch, FontStyle.Selectors, (int)cursor.X, (int)cursor.Y, current.ToString(), WorldRules.colorOfPlayer[current]);
+            Vector2 cursorPosition = tiles[cursor].Position;
+            Font.Draw(spriteBatch, FontStyle.Selectors, (int)cursorPosition.X, (int)cursorPosition.Y, current.ToString(), WorldRules.colorOfPlayer[current]);
 
             for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
             {
