@@ -165,6 +165,11 @@ namespace BrareTro.Tests
 
         public void Dispose()
         {
+            // Textures are freed by the GL at the next presented frames, which the game's own
+            // loop would show; this driver presents them before the game goes.
+            Game.Content.Unload();
+            Game.GraphicsDevice.Present();
+            Game.GraphicsDevice.Present();
             Game.Dispose();
             SetPaid(false);
             if (Directory.Exists(SaveFolder))
