@@ -50,6 +50,7 @@ namespace BrareTro
         protected override void Update(GameTime gameTime)
         {
             AudioManager.Update();
+            Font.UpdateStatic(gameTime);
             base.Update(gameTime);
         }
     }

@@ -544,7 +544,6 @@ namespace BrareTro
         public void Draw(SpriteBatch spriteBatch, GameTime gameTime)
         {
             Tile.UpdateStatic(gameTime);
-            Font.UpdateStatic(gameTime);
 
             spriteBatch.Draw(WorldRules.boardTexture, Vector2.Zero, WorldRules.currentBoardColor);
 

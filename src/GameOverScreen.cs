@@ -462,7 +462,7 @@ namespace BrareTro
             // Inititalize an assortment of useful variables
             Color color = Color.White;
             double time = gameTime.TotalGameTime.TotalSeconds;
-            // Scale factor wobbling between 0.485 and 0.515, eight radians per second of real
+            // Scale factor wobbling between 0.485 and 0.515, eight radians per second of game
             // time, used to make the text breathe.
             float pulsate = 0.5f + 0.015f * (float)Math.Cos(time * 8);
             Vector2 messageSize = ScreenManager.Font.MeasureString(message);

@@ -525,7 +525,7 @@ namespace BrareTro
 
             }
 
-            // Pulses between 0.485 and 0.515 along a cosine of real time at 8 radians per second,
+            // Pulses between 0.485 and 0.515 along a cosine of game time at 8 radians per second,
             // and is used only to throb the trial text.
             float columnScale = 0.5f+0.015f * (float)Math.Cos(gameTime.TotalGameTime.TotalSeconds * 8);
 

@@ -138,14 +138,6 @@ namespace BrareTro
             timer.Start(10.0f);
 
         }
-
-        /// <summary>
-        /// Shows the table with no score to rank: it only loads.
-        /// </summary>
-        public HighScoreScreen3(string myName)
-            : this(myName, 0, 0, -1)
-        {
-        }
        
 
         #endregion

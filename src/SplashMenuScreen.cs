@@ -63,7 +63,7 @@ namespace BrareTro {
                 // Stops the cue stored in WorldRules right away, so its music does not carry into
                 // the high-score screen.
                 WorldRules.mainMenuBGMusic.Stop(AudioStopOptions.Immediate);
-                ScreenManager.AddScreen(new HighScoreScreen3(""));
+                ScreenManager.AddScreen(new HighScoreScreenMUM("", -1));
             }            
         }
 

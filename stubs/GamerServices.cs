@@ -186,7 +186,6 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public AvatarAnimation(AvatarAnimationPreset preset)
         {
-            Preset = preset;
             for (int i = 0; i < BoneCount; i++)
             {
                 bones[i] = Matrix.Identity;
@@ -194,14 +193,11 @@ namespace Microsoft.Xna.Framework.GamerServices
             BoneTransforms = new ReadOnlyCollection<Matrix>(bones);
         }
 
-        public AvatarAnimationPreset Preset { get; private set; }
-        public TimeSpan CurrentPosition { get; private set; }
         public ReadOnlyCollection<Matrix> BoneTransforms { get; private set; }
         public AvatarExpression Expression { get { return new AvatarExpression(); } }
 
         public void Update(TimeSpan elapsedAnimationTime, bool loop)
         {
-            CurrentPosition += elapsedAnimationTime;
         }
     }
 

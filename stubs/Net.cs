@@ -42,7 +42,6 @@ namespace Microsoft.Xna.Framework.Net
         public bool AllowHostMigration { get; set; }
         public bool AllowJoinInProgress { get; set; }
         public ReadOnlyCollection<Gamer> AllGamers { get; private set; }
-        public bool IsDisposed { get; private set; }
 
         public static IAsyncResult BeginFind(NetworkSessionType sessionType, int maxLocalGamers, object searchProperties, AsyncCallback callback, object asyncState)
         {
@@ -79,7 +78,6 @@ namespace Microsoft.Xna.Framework.Net
         /// </summary>
         public void Dispose()
         {
-            IsDisposed = true;
         }
     }
 }

@@ -61,6 +61,33 @@ namespace BrareTro.Tests
         }
 
         [Fact]
+        public void WithNavigationAssistTheCursorPassesOverGoneAndFaceUpTilesAndWithoutItStopsOnThem()
+        {
+            foreach (bool assist in new[] { true, false })
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    WorldRules.navAssist = assist;
+                    GameBoard board = StartGame(driver, 0, Keys.Q);
+                    TurnTwo(driver, 1);
+                    driver.Press(Keys.Right, Keys.Space);
+                    driver.Wait(1.5);
+                    driver.Press(Keys.Right);
+
+                    // From the fourth tile, left of it the third is face up and the first two are gone.
+                    int[] stops = new int[2];
+                    for (int i = 0; i < 2; i++)
+                    {
+                        driver.Press(Keys.Left);
+                        stops[i] = GameDriver.Field<int>(board, "cursor");
+                    }
+                    int last = board.tiles.Count - 1;
+                    Assert.Equal(assist ? new[] { last, last - 1 } : new[] { 2, 1 }, stops);
+                }
+            }
+        }
+
+        [Fact]
         public void TheTurnPassesOverPlayersWhoAreOut()
         {
             using (GameDriver driver = new GameDriver())

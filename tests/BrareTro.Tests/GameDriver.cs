@@ -151,15 +151,15 @@ namespace BrareTro.Tests
 
         /// <summary>
         /// From the program's start to the main menu: the trial notice, the splash and the
-        /// high-score table that counts down.
+        /// high-score table, closed by B once it has counted down.
         /// </summary>
         public MainMenuScreenMUM ReachMainMenu()
         {
             Wait(1);
             Press(Keys.Enter);
             Wait(5);
-            Press(Keys.Enter);
-            Wait(11);
+            Press(Keys.Enter, Keys.B);
+            Wait(5);
             return (MainMenuScreenMUM)Top;
         }
 

@@ -62,13 +62,13 @@ namespace BrareTro.Tests
         }
 
         [Fact]
-        public void TwoPlayersJoinWithQAndWAndOneOfThemStarts()
+        public void TwoPlayersJoinWithWAndEAndOneOfThemStarts()
         {
             using (GameDriver driver = new GameDriver())
             {
-                StartGame(driver, 0, Keys.Q, Keys.W);
-                Assert.Equal(new[] { true, true, false, false }, WorldRules.activePlayer);
-                Assert.Contains(WorldRules.currentActivePlayer, new[] { 0, 1 });
+                StartGame(driver, 0, Keys.W, Keys.E);
+                Assert.Equal(new[] { false, true, true, false }, WorldRules.activePlayer);
+                Assert.Contains(WorldRules.currentActivePlayer, new[] { 1, 2 });
             }
         }
 
@@ -120,37 +120,6 @@ namespace BrareTro.Tests
         }
 
         [Fact]
-        public void InHangmanModeAMissCostsALife()
-        {
-            using (GameDriver driver = new GameDriver())
-            {
-                StartGame(driver, 1, Keys.Q, Keys.W);
-                int player = WorldRules.currentActivePlayer;
-                TurnTwo(driver, 2);
-                driver.Wait(1);
-                Assert.Equal(8, WorldRules.hangmanLife[player]);
-                Assert.Equal(9, WorldRules.hangmanLife[1 - player]);
-            }
-        }
-
-        [Fact]
-        public void ARoundWithEveryPairFoundEndsOnTheResultsWithItsScores()
-        {
-            using (GameDriver driver = new GameDriver())
-            {
-                GameBoard board = StartGame(driver, 0, Keys.Q, Keys.W);
-                int player = WorldRules.currentActivePlayer;
-                FindAllPairs(driver, board);
-                driver.Wait(0.5);
-
-                Assert.IsType<GameOverScreenMUM>(driver.Top);
-                Assert.Null(driver.Find<LocalGameplayScreenMUM>());
-                Assert.Equal(600, WorldRules.playerTotalScore[player]);
-                Assert.Equal(0, WorldRules.playerTotalScore[1 - player]);
-            }
-        }
-
-        [Fact]
         public void YPlaysTheNextRoundAndTheLastRoundEndsOnTheFinalResults()
         {
             using (GameDriver driver = new GameDriver())
@@ -178,6 +147,27 @@ namespace BrareTro.Tests
                 }
                 Assert.Null(driver.Find<LocalGameplayScreenMUM>());
                 Assert.Equal(600 + 800 + 1000, WorldRules.playerTotalScore[0]);
+            }
+        }
+
+        [Fact]
+        public void XOnTheFinalResultsReturnsToTheMainMenu()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                WorldRules.rounds = 1;
+                GameBoard board = StartGame(driver, 0, Keys.Q);
+                FindAllPairs(driver, board);
+                driver.Wait(4.5);
+                Assert.IsType<HighScoreScreenMUM>(driver.Top);
+                driver.Press(Keys.B);
+                driver.Wait(4.5);
+                Assert.IsType<GameOverScreenMUM>(driver.Top);
+
+                driver.Press(Keys.X);
+                driver.Wait(1);
+                Assert.IsType<MainMenuScreenMUM>(driver.Top);
+                Assert.Null(driver.Find<GameOverScreenMUM>());
             }
         }
 

@@ -119,7 +119,7 @@ namespace BrareTro.Tests
         }
 
         [Fact]
-        public void HighScoresShowTheDefaultTableAndCloseOnBOnceCountedDown()
+        public void HighScoresShowTheDefaultTableAndAnEarlyBClosesThemOnceCountedDown()
         {
             using (GameDriver driver = new GameDriver())
             {
@@ -129,10 +129,10 @@ namespace BrareTro.Tests
                 Assert.Equal("Marlo Vance", WorldRules.MUMhighScores.PlayerName[0]);
                 Assert.Equal(384, WorldRules.MUMhighScores.Score[7]);
 
-                driver.Wait(4);
-                Assert.IsType<HighScoreScreenMUM>(driver.Top);
                 driver.Press(Keys.B);
-                driver.Wait(1);
+                driver.Wait(1.5);
+                Assert.IsType<HighScoreScreenMUM>(driver.Top);
+                driver.Wait(2);
                 Assert.IsType<MainMenuScreenMUM>(driver.Top);
             }
         }

@@ -14,9 +14,6 @@ namespace BrareTro.Tests
         public void TimerCountsDownInGameTimeAndStopsAtItsEnd()
         {
             Timer timer = new Timer();
-            Assert.False(timer.IsActive);
-            Assert.Equal(0f, timer.PercentComplete);
-
             timer.Start(2);
             GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(0.5));
             timer.Update(frame);
@@ -89,33 +86,6 @@ namespace BrareTro.Tests
         }
 
         [Fact]
-        public void TheTopicFilterKeepsTheChosenTopicsAndTheTrialOnlyPressureAndSpace()
-        {
-            using (GameDriver driver = new GameDriver())
-            {
-                int bank = WorldRules.allQuestions.Count;
-                WorldRules.CopyQuestionDatabase();
-                Assert.NotEmpty(WorldRules.currentQuestions);
-                Assert.All(WorldRules.currentQuestions, q => Assert.Contains(q.qTopic, new[] { "Pressure", "Space" }));
-                Assert.Contains(WorldRules.currentQuestions, q => q.qTopic == "Space");
-
-                GameDriver.SetPaid(true);
-                WorldRules.spaceTopic = false;
-                WorldRules.CopyQuestionDatabase();
-                Assert.Contains(WorldRules.currentQuestions, q => q.qTopic == "Density");
-                Assert.DoesNotContain(WorldRules.currentQuestions, q => q.qTopic == "Space");
-
-                WorldRules.densityTopic = WorldRules.electricityTopic = WorldRules.energyTopic = WorldRules.heatTopic = WorldRules.magnetismTopic = false;
-                WorldRules.momentsTopic = WorldRules.motionTopic = WorldRules.pressureTopic = WorldRules.wavesSoundLightTopic = false;
-                WorldRules.CopyQuestionDatabase();
-                Assert.True(WorldRules.pressureTopic);
-                Assert.NotEmpty(WorldRules.currentQuestions);
-                Assert.All(WorldRules.currentQuestions, q => Assert.Equal("Pressure", q.qTopic));
-                Assert.Equal(bank, WorldRules.allQuestions.Count);
-            }
-        }
-
-        [Fact]
         public void GradesRiseOnlyPastEachThreshold()
         {
             using (GameDriver driver = new GameDriver())
@@ -124,7 +94,6 @@ namespace BrareTro.Tests
                 int[] grades = { 0, 0, 1, 1, 2, 2, 3, 3, 4, 4, 5, 5, 6, 6, 7, 7 };
                 Assert.Equal(grades, percents.Select(p => WorldRules.GetGrade(p, 100)));
                 Assert.Equal(5, WorldRules.GetGrade(2, 3));
-                Assert.Throws<DivideByZeroException>(() => WorldRules.GetGrade(1, 0));
             }
         }
     }

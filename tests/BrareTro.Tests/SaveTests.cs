@@ -30,6 +30,82 @@ namespace BrareTro.Tests
             driver.Wait(1);
         }
 
+        /// <summary>
+        /// Finds every pair of a shuffled board with navigation assist off, where each move
+        /// right is one tile in reading order, wrapping round the board.
+        /// </summary>
+        static void FindShuffledPairs(GameDriver driver, GameBoard board)
+        {
+            int cursor = 0;
+            for (int first = 0; first < board.tiles.Count; first++)
+            {
+                if (!board.tiles[first].active)
+                {
+                    continue;
+                }
+                int second = board.tiles.FindIndex(first + 1, t => t.fronticon == board.tiles[first].fronticon);
+                for (int i = 0; i < (first - cursor + board.tiles.Count) % board.tiles.Count; i++)
+                {
+                    driver.Press(Keys.Right);
+                }
+                GameplayTests.TurnTwo(driver, second - first);
+                cursor = second;
+            }
+        }
+
+        [Fact]
+        public void AFinishedGamesWinnerAndTheSavedSettingsSurviveANewStart()
+        {
+            byte[] scores, settings;
+            using (GameDriver driver = new GameDriver())
+            {
+                GameDriver.SetPaid(true);
+                driver.ReachMainMenu();
+                // Options: Normal Mode and no navigation assist, then Back and PLAY NOW.
+                driver.Press(Keys.Down, Keys.Enter);
+                driver.Wait(1.5);
+                driver.Press(Keys.Enter, Keys.Up, Keys.Up, Keys.Enter, Keys.Down, Keys.Enter);
+                driver.Wait(1);
+                driver.Press(Keys.Up, Keys.Enter);
+                driver.Wait(1.5);
+                driver.Press(Keys.Q);
+                driver.Wait(3.5);
+                FindShuffledPairs(driver, GameDriver.Field<GameBoard>(driver.Find<LocalGameplayScreenMUM>(), "board"));
+
+                driver.Wait(4.5);
+                Assert.IsType<HighScoreScreenMUM>(driver.Top);
+                driver.Press(Keys.B);
+                driver.Wait(4.5);
+                Assert.IsType<GameOverScreenMUM>(driver.Top);
+                scores = File.ReadAllBytes(SaveFile(driver, "highscores.sav"));
+                settings = File.ReadAllBytes(SaveFile(driver, "gamesettings.sav"));
+            }
+
+            using (GameDriver driver = new GameDriver())
+            {
+                GameDriver.SetPaid(true);
+                Directory.CreateDirectory(SaveFile(driver, ""));
+                File.WriteAllBytes(SaveFile(driver, "highscores.sav"), scores);
+                File.WriteAllBytes(SaveFile(driver, "gamesettings.sav"), settings);
+
+                driver.Wait(1);
+                driver.Press(Keys.Enter);
+                driver.Wait(5);
+                driver.Press(Keys.Enter);
+                driver.Wait(2);
+                Assert.IsType<HighScoreScreenMUM>(driver.Top);
+                Assert.Equal(("Player 1", 600), (WorldRules.MUMhighScores.PlayerName[7], WorldRules.MUMhighScores.Score[7]));
+                Assert.Equal(3, WorldRules.currentGameType);
+
+                driver.Wait(2.5);
+                driver.Press(Keys.B);
+                driver.Wait(1);
+                Assert.IsType<MainMenuScreenMUM>(driver.Top);
+                Assert.Equal(0, WorldRules.currentGameType);
+                Assert.False(WorldRules.navAssist);
+            }
+        }
+
         [Fact]
         public void TheTrialWritesNeitherSettingsNorHighScores()
         {

@@ -19,11 +19,12 @@ namespace BrareTro.Tests
                 Assert.Equal(new[] { "Press Start" }, GameDriver.Entries((SplashMenuScreen)driver.Top));
 
                 driver.Press(Keys.Enter);
-                driver.Wait(2);
-                Assert.IsType<HighScoreScreen3>(driver.Top);
-                Assert.Equal("Morgan K", WorldRules.highScores.PlayerName[0]);
+                driver.Wait(4.5);
+                Assert.IsType<HighScoreScreenMUM>(driver.Top);
+                Assert.Equal("Marlo Vance", WorldRules.MUMhighScores.PlayerName[0]);
 
-                driver.Wait(9);
+                driver.Press(Keys.B);
+                driver.Wait(1);
                 MainMenuScreenMUM menu = Assert.IsType<MainMenuScreenMUM>(driver.Top);
                 Assert.Equal(new[] { "PLAY NOW", "Options", "How To Play", "Credits", "Tilesets", "High Scores", "Exit" }, GameDriver.Entries(menu));
                 Assert.Null(driver.Find<TrialNoticeMUM>());
