@@ -222,7 +222,7 @@ namespace BrareTro
 
                     Color t = color;
 
-                    if (flash) t = new Color((byte)255, (byte)255, (byte)255, (byte)((double)(pulseFactor / 2.0 * 150.0 + 105.0)));
+                    if (flash) t = new Color(color.R, color.G, color.B, (byte)((double)(pulseFactor / 2.0 * 150.0 + 105.0)));
 
                     spriteBatch.Draw(Font.fontTextures[(int)fontStyle], new Vector2(posx, posy), new Rectangle(
                     (ch * fi.CharacterSpacing) % Font.fontTextures[(int)fontStyle].Width + fi.StartOffset,
@@ -442,7 +442,7 @@ namespace BrareTro
                             Draw(spriteBatch, fontStyle, x, newy, linetext, color, spacing, speed, amplitude, flash, bobble);
                             newy += fi.CharacterHeight;
                             linetext = "";
-                            currentcount = word.Length;
+                            currentcount = 0;
                             break;
                     }
                 }

@@ -131,11 +131,11 @@ namespace BrareTro
                     }
                 }
             }
-            // With two or more winners the result is a draw and msgColor is not set here.
-            // Otherwise the message is coloured by the single winner.
+            // With two or more winners the result is a draw, shown in white. Otherwise the
+            // message is coloured by the single winner.
             if (winnerCount > 1)
             {
-                tmpColor = Color.White;
+                msgColor = Color.White;
                 message = "Players: " + message + "DRAW!";
             }
             else
@@ -471,7 +471,6 @@ namespace BrareTro
             // grades sit at 242, round scores at 342, totals at 382, the match line at 492, and
             // avatars start at 42.
             Vector2 messagePosition = new Vector2(vp.Width / 2.0f - messageOrigin.X, vp.Height * 0.6f);
-            titlePosition.Y -= (float)Math.Pow(TransitionPosition, 2) * titlePosition.Y;
 
             // Only the vertical half-height is kept, and neither origin value is used further
             // below.
@@ -543,10 +542,10 @@ namespace BrareTro
             {
                 vp.X = av_x[x] - 110;
                 vp.Y = (int)(messagePosition.Y - 390);
-                ScreenManager.GraphicsDevice.Viewport = vp;
                 // Avatars appear only after the final round, and only for active players.
                 if (WorldRules.activePlayer[x] && WorldRules.remainingRounds == 0)
                 {
+                    ScreenManager.GraphicsDevice.Viewport = vp;
                     WorldRules.avatarRenderer[x].View = WorldRules.avatarRenderer[x].View =
                         Matrix.CreateLookAt(
                         new Vector3(0, 1, -3),

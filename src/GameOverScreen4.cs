@@ -2,7 +2,8 @@
  * Runs the between-round results popup in three timed phases. The constructor scores the round and
  * starts three timers, and HandleInput advances them one after another (4, then 2, then 6), swaps
  * the header and recomputes grades. Draw reads the resulting phase flags to grow score columns,
- * raise avatars above them and fire one cheer or groan per player. Round and total scores, grades,
+ * raise avatars above them and fire one cheer or groan per player for the round and again for the
+ * totals. Round and total scores, grades,
  * avatar animations and renderers all live in static WorldRules arrays shared with the gameplay
  * and menu screens. Once the last phase ends, a Y or X press from any controller leads to Play or
  * LoadMainMenuScreen, which reset that shared state or hand off to another screen.
@@ -78,7 +79,7 @@ namespace BrareTro
 
         /// <summary>
         /// Recomputed on every Draw as the best round score and best running total over all four
-        /// slots; winnerName and winnerMarks come from the leader found on the first Draw.
+        /// slots; winnerName and winnerMarks come from the total leader once the pause ends.
         /// </summary>
         int winningScore;
         int winningTotalScore;
@@ -87,9 +88,11 @@ namespace BrareTro
 
         /// <summary>
         /// Static, so it is shared by every instance; the constructor clears it so each results
-        /// screen plays at most one cue and sets one reaction per player.
+        /// screen plays at most one cue and sets one reaction per player for the round, and
+        /// playerAudioFired2 one more for the totals.
         /// </summary>
         static bool[] playerAudioFired = new bool[4];
+        static bool[] playerAudioFired2 = new bool[4];
         int soundEvent;
         int nextSoundTime;
         int RandomNumber;
@@ -142,6 +145,7 @@ namespace BrareTro
                     WorldRules.playerQuestionScore[i] = 0;
                 }
                 playerAudioFired[i] = false;
+                playerAudioFired2[i] = false;
 
                 // Every avatar starts on a sad preset picked from the random offset plus its slot;
                 // Draw switches round leaders to a happy one on its first pass.
@@ -432,7 +436,7 @@ namespace BrareTro
             {
                 highScoreEntered = true;
 
-                ScreenManager.AddScreen(new HighScoreScreen3(winnerName, winnerMarks, WorldRules.questionNumber, winningScore));
+                ScreenManager.AddScreen(new HighScoreScreen3(winnerName, winnerMarks, WorldRules.questionNumber, winningTotalScore));
             }
 
             // Most fixed offsets below are measured from this base point.
@@ -513,11 +517,15 @@ namespace BrareTro
                 WorldRules.playerTotalScore[1]),
                 Math.Max(WorldRules.playerTotalScore[2], WorldRules.playerTotalScore[3]));
 
-            // Keeps the round-column formula from dividing by zero when nobody scored; every
-            // column then stays at zero height.
+            // Keeps the column formulas from dividing by zero when nobody scored; every column
+            // then stays at zero height.
             if (winningScore == 0)
             {
                 winningScore = 1;
+            }
+            if (winningTotalScore == 0)
+            {
+                winningTotalScore = 1;
             }
             // Columns grow upward from y = 600; the bar drawn here is their shared baseline.
             columnBaseY = 600;
@@ -580,9 +588,9 @@ namespace BrareTro
                         Color.White, 0, 1f, 5, 2, false, false, 1);
                 }
             }
-            // Runs every frame, but playerAudioFired lets each player react only once. Round
-            // leaders get a 50% chance of a cheer plus a happy animation; everyone else gets a 50%
-            // chance of a groan plus a sad one.
+            // Runs every frame, but playerAudioFired and, after the pause, playerAudioFired2 let
+            // each player react only once in each. Leaders get a 50% chance of a cheer plus a happy
+            // animation; everyone else gets a 50% chance of a groan plus a sad one.
             for (int i = 0; i < 4; ++i)
             {
                 if (WorldRules.playerScore[i] == winningScore 
@@ -597,14 +605,6 @@ namespace BrareTro
                         playerAudioFired[i] = true;
                         WorldRules.avatarAnimation[i] = 
                             new AvatarAnimation(WorldRules.allHappyPresets[0]);
-                        if (WorldRules.playerTotalScore[i] == winningTotalScore)
-                        {
-                            // A round leader who also leads on total is the match winner. On a
-                            // tie, each name is appended to winnerName and the last one's marks
-                            // are kept.
-                            winnerName += playerName[i];
-                            winnerMarks = WorldRules.playerTotalMarks[i];
-                        }
                     }
                 }
                 else if (WorldRules.activePlayer[i] && 
@@ -619,28 +619,32 @@ namespace BrareTro
                         new AvatarAnimation(WorldRules.allSadPresets[i]);
                 }
 
-                if (WorldRules.playerScore[i] == winningTotalScore 
+                if (WorldRules.playerTotalScore[i] == winningTotalScore 
                     && WorldRules.activePlayer[i] && time1Over)
                 {
-                    if (!playerAudioFired[i])
+                    if (!playerAudioFired2[i])
                     {
                         if (RandomMath.Random.Next(2) == 1)
                         {
                             AudioManager.PlayCue("groupSuccessSounds");
                         }
-                        playerAudioFired[i] = true;
+                        playerAudioFired2[i] = true;
                         WorldRules.avatarAnimation[i] = 
                             new AvatarAnimation(WorldRules.allHappyPresets[0]);
+                        // The total leader is the match winner. On a tie, each name is appended
+                        // to winnerName and the last one's marks are kept.
+                        winnerName += playerName[i];
+                        winnerMarks = WorldRules.playerTotalMarks[i];
                     }
                 }
                 else if (WorldRules.activePlayer[i] && time1Over &&
-                    !playerAudioFired[i])
+                    !playerAudioFired2[i])
                 {
                     if (RandomMath.Random.Next(2) == 1)
                     {
                         AudioManager.PlayCue("groupFailSounds");
                     }
-                    playerAudioFired[i] = true;
+                    playerAudioFired2[i] = true;
                     WorldRules.avatarAnimation[i] = 
                         new AvatarAnimation(WorldRules.allSadPresets[i]);
                 }

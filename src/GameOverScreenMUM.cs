@@ -87,8 +87,8 @@ namespace BrareTro
         string playerResponse;
 
         /// <summary>
-        /// winnerName and winnerMarks are filled in Draw for players who lead both the round and
-        /// the totals. winnerName is passed to the high-score screen.
+        /// winnerName and winnerMarks are filled in Draw for players who lead the totals.
+        /// winnerName is passed to the high-score screen.
         /// </summary>
         string winnerName;
         /// <summary>
@@ -623,14 +623,6 @@ namespace BrareTro
                         {AudioManager.PlayCue("groupSuccessSounds");}
                         playerAudioFired[i] = true;
                         WorldRules.avatarAnimation[i] = new AvatarAnimation(WorldRules.allHappyPresets[0]);
-                        // A round leader who also leads the totals is recorded as the winner. With
-                        // ties, each such name is appended to winnerName and winnerMarks keeps the
-                        // marks of the last one.
-                        if (WorldRules.playerTotalScore[i] == winningTotalScore)
-                        {
-                            winnerName = winnerName+player[i];
-                            winnerMarks = WorldRules.playerTotalMarks[i];
-                        }
                     }
                 }
                 else if (WorldRules.activePlayer[i] && !time1Over) { if (!playerAudioFired[i]) {if (RandomMath.Random.Next(2) == 1){AudioManager.PlayCue("groupFailSounds");}
@@ -648,6 +640,10 @@ namespace BrareTro
                         AudioManager.PlayCue("menuMove");
                         playerAudioFired2[i] = true;
                         WorldRules.avatarAnimation[i] = new AvatarAnimation(WorldRules.allHappyPresets[0]);
+                        // A total leader is recorded as the winner. With ties, each such name is
+                        // appended to winnerName and winnerMarks keeps the marks of the last one.
+                        winnerName = winnerName+player[i];
+                        winnerMarks = WorldRules.playerTotalMarks[i];
                     }
                 }
                 else if (WorldRules.activePlayer[i] && time2Over) { 

@@ -316,17 +316,17 @@ namespace BrareTro
                                          new Color(thisColor.R, thisColor.G, thisColor.B, TransitionAlpha));
 
 
-            // Draws up to ten rows, 30 pixels apart, from y 290 to y 560. Each row shows the name
-            // at x 400, correct/asked at x 700, the score at x 850 and the grade at x 350.
-            for (int j = 0; j < 10; j++)
+            // Draws a row for each entry of the table, 30 pixels apart from y 290. Each row shows
+            // the name at x 400, correct/asked at x 700, the score at x 850 and the grade at x 350.
+            for (int j = 0; j < WorldRules.highScores.Count; j++)
             {
                 // Empty slots are skipped, so a shorter table leaves gaps instead of drawing blank
                 // rows.
                 if (WorldRules.highScores.PlayerName[j] != null)
                 {
                     Vector2 lettersPositionOne = new Vector2(400, 290 + (j * (lettersDistance)));
-                    // Row colours start at index 2 of BoardColors, so the ten rows need that array
-                    // to hold at least twelve entries.
+                    // Row colours start at index 2 of BoardColors, so that array must hold two
+                    // entries more than the table.
                     Color tempColor = WorldRules.BoardColors[j + 2];
                     ScreenManager.SpriteBatch.DrawString(BBLrgFont, WorldRules.highScores.PlayerName[j], lettersPositionOne, tempColor);
 
@@ -405,64 +405,14 @@ namespace BrareTro
         /// <param name="device">Storage device to place file on</param>
         private static void SaveHighScores(StorageDevice device)
         {
-            WorldRules.highScores.PlayerName[0] = "Sam K";
-            WorldRules.highScores.TotalQuestions[0] = 50;
-            WorldRules.highScores.TotalCorrect[0] = 46;
-            WorldRules.highScores.Score[0] = 5650;
-
-            WorldRules.highScores.PlayerName[1] = "Robin";
-            WorldRules.highScores.TotalQuestions[1] = 48;
-            WorldRules.highScores.TotalCorrect[1] = 39;
-            WorldRules.highScores.Score[1] = 5250;
-
-            WorldRules.highScores.PlayerName[2] = "Tamsin";
-            WorldRules.highScores.TotalQuestions[2] = 40;
-            WorldRules.highScores.TotalCorrect[2] = 31;
-            WorldRules.highScores.Score[2] = 4562;
-
-            WorldRules.highScores.PlayerName[3] = "Felix M";
-            WorldRules.highScores.TotalQuestions[3] = 35;
-            WorldRules.highScores.TotalCorrect[3] = 26;
-            WorldRules.highScores.Score[3] = 3877;
-
-            WorldRules.highScores.PlayerName[4] = "Einstein";
-            WorldRules.highScores.TotalQuestions[4] = 31;
-            WorldRules.highScores.TotalCorrect[4] = 22;
-            WorldRules.highScores.Score[4] = 3567;
-
-            WorldRules.highScores.PlayerName[5] = "Newton";
-            WorldRules.highScores.TotalQuestions[5] = 30;
-            WorldRules.highScores.TotalCorrect[5] = 21;
-            WorldRules.highScores.Score[5] = 2945;
-
-            WorldRules.highScores.PlayerName[6] = "Galileo";
-            WorldRules.highScores.TotalQuestions[6] = 28;
-            WorldRules.highScores.TotalCorrect[6] = 19;
-            WorldRules.highScores.Score[6] = 2587;
-
-            WorldRules.highScores.PlayerName[7] = "Aristotle";
-            WorldRules.highScores.TotalQuestions[7] = 25;
-            WorldRules.highScores.TotalCorrect[7] = 16;
-            WorldRules.highScores.Score[7] = 1964;
-
-            WorldRules.highScores.PlayerName[8] = "Feynman";
-            WorldRules.highScores.TotalQuestions[8] = 22;
-            WorldRules.highScores.TotalCorrect[8] = 13;
-            WorldRules.highScores.Score[8] = 1264;
-
-            WorldRules.highScores.PlayerName[9] = "Hawking";
-            WorldRules.highScores.TotalQuestions[9] = 17;
-            WorldRules.highScores.TotalCorrect[9] = 8;
-            WorldRules.highScores.Score[9] = 925;
-
             // Open a storage container.
             StorageContainer container = device.OpenContainer("BrareTro");
 
             // The high score file shares its container with gamesettings.sav.
             string filePath = Path.Combine(container.Path, "highscores.sav");
 
-            // Open or create the file.
-            FileStream stream = File.Open(filePath, FileMode.OpenOrCreate);
+            // Create the file, replacing any earlier one.
+            FileStream stream = File.Open(filePath, FileMode.Create);
 
             // The serializer writes the shared table's public arrays and count as XML. The file is
             // closed before the container is disposed, so the data is flushed before the container
@@ -529,6 +479,7 @@ namespace BrareTro
             if (!File.Exists(filePath))
             {
                 // If not, we have nothing to load.
+                container.Dispose();
                 return;
             }
             else
@@ -536,8 +487,8 @@ namespace BrareTro
                 // Open the file.
                 FileStream stream = File.Open(filePath, FileMode.Open, FileAccess.Read);
 
-                XmlSerializer serializer = new XmlSerializer(typeof(HighScoreData));
-                HighScoreData loadedData = (HighScoreData)serializer.Deserialize(stream);
+                XmlSerializer serializer = new XmlSerializer(typeof(WorldRules.HighScoreData));
+                WorldRules.highScores = (WorldRules.HighScoreData)serializer.Deserialize(stream);
 
                 stream.Close();
                 container.Dispose();
@@ -559,6 +510,7 @@ namespace BrareTro
             if (!File.Exists(filePath))
             {
                 // If not, we have nothing to load.
+                container.Dispose();
                 return;
             }
             else

@@ -499,6 +499,7 @@ namespace BrareTro
                 WorldRules.highScores.Score[7] = 384;
                 // The default table is returned without reading any file, so the next save creates
                 // the file from these entries.
+                container.Dispose();
                 return;
             }
 
@@ -534,6 +535,7 @@ namespace BrareTro
             if (!File.Exists(filename))
             {
                 // If the file doesn't exist, do not update settings...
+                container.Dispose();
                 return;
             }
 

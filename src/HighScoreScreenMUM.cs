@@ -442,6 +442,7 @@ namespace BrareTro
                 WorldRules.MUMhighScores.PlayerName[7] = "Elephant Brain";
                 WorldRules.MUMhighScores.Score[7] = 384;     
                 // Don't try to load the scores                
+                container.Dispose();
                 return;
             }
 
@@ -511,9 +512,12 @@ namespace BrareTro
 
             // Check to see whether the save exists
             if (!File.Exists(filename))
+            {
                 // If the file doesn't exist, defaults will be loaded when level is being initialized
                 // So, don't try to load any settings                
+                container.Dispose();
                 return;
+            }
           
 
             // Open the file

@@ -161,7 +161,7 @@ namespace BrareTro
                             message = WorldRules.iconDescription1[entryIndex - 1];
                             iconString = (entryIndex - 1).ToString();
                             iconScale = 1.3f;   
-                            currentTitleTexture = titleTexture[iconIndex];  
+                            currentTitleTexture = titleTexture[entryIndex + 2];  
                             break;
                     }
                     break;

@@ -144,6 +144,7 @@ namespace BrareTro
         {
             if (starfield != null)
                 starfield.UnloadContent();
+            ScreenManager.Game.Components.Remove(bloomComponent);
             base.UnloadContent();
         }
         #endregion

@@ -85,6 +85,7 @@ namespace BrareTro
         public override void UnloadContent()
         {
             if (starfield != null) starfield.UnloadContent();
+            ScreenManager.Game.Components.Remove(bloomComponent);
 
             base.UnloadContent();
         }

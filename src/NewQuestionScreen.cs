@@ -773,7 +773,7 @@ namespace BrareTro
                         {
                             if (input.IsNewButtonPress(Buttons.DPadUp, (PlayerIndex)c) || keypad == 2)
                             {
-                                if (PlayerKeyPadValue[c] > 2)
+                                if (PlayerKeyPadValue[c] > 3)
                                 {
                                     PlayerKeyPadValue[c] -= 3;
                                 }
@@ -823,15 +823,15 @@ namespace BrareTro
                         {
                             WorldRules.playerResponse[c] = "";
                         }
-                        if ((WorldRules.alivePlayer[c]) && (input.IsNewButtonPress(Buttons.X, (PlayerIndex)c)) && (WorldRules.playerResponse[c].Length < 2))
+                        if ((WorldRules.alivePlayer[c]) && (input.IsNewButtonPress(Buttons.X, (PlayerIndex)c)) && (WorldRules.playerResponse[c].Length < 2) && (!WorldRules.playerResponded[c]))
                         {
                             WorldRules.playerResponse[c] += PlayerKeyPadValue[c];
                         }
-                        if ((WorldRules.alivePlayer[c]) && (input.IsNewButtonPress(Buttons.LeftStick, (PlayerIndex)c)) && WorldRules.playerResponse[c].Length == 1)
+                        if ((WorldRules.alivePlayer[c]) && (input.IsNewButtonPress(Buttons.LeftStick, (PlayerIndex)c)) && WorldRules.playerResponse[c].Length == 1 && (!WorldRules.playerResponded[c]))
                         {
                             WorldRules.playerResponse[c] += (0);
                         }
-                        if ((WorldRules.alivePlayer[c]) && (input.IsNewButtonPress(Buttons.BigButton, (PlayerIndex)c)) && WorldRules.playerResponse[c].Length == 1)
+                        if ((WorldRules.alivePlayer[c]) && (input.IsNewButtonPress(Buttons.BigButton, (PlayerIndex)c)) && WorldRules.playerResponse[c].Length == 1 && (!WorldRules.playerResponded[c]))
                         {
                             WorldRules.playerResponse[c] += (0);
                         }

@@ -60,6 +60,7 @@ namespace BrareTro
             rounds = WorldRules.rounds;
             questionTime = (int)WorldRules.questionTime;
             currentGameType = WorldRules.currentGameType;
+            navAssist = WorldRules.navAssist;
 
             WorldRules.optionsMenuBGMusic = AudioManager.GetCue("MUM_Options_Music");
             WorldRules.optionsMenuBGMusic.Play();
@@ -120,8 +121,11 @@ namespace BrareTro
 
             // Check to see whether the save exists.
             if (!File.Exists(filename))
+            {
                 // If not, just abort loading.
+                container.Dispose();
                 return;
+            }
 
             // Open the file
             FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read);

@@ -67,6 +67,12 @@ namespace BrareTro
             rounds = WorldRules.rounds;
             moveTime = (int)WorldRules.moveTime;
             currentGameType = WorldRules.currentGameType;
+            letterMatching = WorldRules.letterMatching;
+            themedBacks = WorldRules.themedBacks;
+            pairsToFind = WorldRules.pairsToFind;
+            selectTileSet = WorldRules.selectTileSet;
+            moveTimerON = WorldRules.moveTimerON;
+            navAssist = WorldRules.navAssist;
 
             //Back to the BG music
             WorldRules.optionsMenuBGMusic = AudioManager.GetCue("MUM_Options_Music");
@@ -187,6 +193,7 @@ namespace BrareTro
             else
             {
                 // no settings file yet, keep the current settings
+                container.Dispose();
                 return;
             }
 

@@ -53,7 +53,7 @@ namespace BrareTro
             if (duration > 0)
             {
                 duration -= elapsedTime;
-                if (duration < 0)
+                if (duration <= 0)
                 {
                     Die(null, false);
                 }

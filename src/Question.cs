@@ -215,7 +215,7 @@ namespace BrareTro
                     }
                     else if (time.TotalGameTime.TotalSeconds - animationStart > 0.7)
                     {
-                        frame = (int)((animationStart - time.TotalGameTime.TotalSeconds + WaitTime) /
+                        frame = (int)((animationStart - time.TotalGameTime.TotalSeconds + WaitTime + ReverseTime) /
                                        ReverseTime * turnFrameCount);
                     }
                 }

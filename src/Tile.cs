@@ -183,7 +183,7 @@ namespace BrareTro
                     // keeps its current opacity during the wait.
                     if (time.TotalGameTime.TotalSeconds - animationStart > .7)
                      {
-                        frame = (int)((animationStart - time.TotalGameTime.TotalSeconds + WaitTime) / ReverseTime * turnFrameCount);
+                        frame = (int)((animationStart - time.TotalGameTime.TotalSeconds + WaitTime + ReverseTime) / ReverseTime * turnFrameCount);
                      }
                 }
             }

@@ -434,7 +434,7 @@ namespace BrareTro
 		"If the work done is ","J"," when the force causes the block to move a distance of ","m."," How much force is acting?","1DIV2","N","Energy","Work","Force","Work","Distance",
 
 		"If the frequency of a wave is ","Hz"," and the speed of the wave is ","m/s"," then what is the value of the wavelength?","2DIV1","m","WavesSoundLight","Topic","Wavelength","Frequency","Speed",
-		"If the wavelength of a wave is ","m"," and the frequency of the wave is ","Hz"," then what is the value of the speed?","2TIMES1","m/s²","WavesSoundLight","Topic","Speed","Wavelength","Frequency",
+		"If the wavelength of a wave is ","m"," and the frequency of the wave is ","Hz"," then what is the value of the speed?","2TIMES1","m/s","WavesSoundLight","Topic","Speed","Wavelength","Frequency",
 		"If the wavelength of a wave is ","m"," and the speed of the wave is ","m/s"," then what is the value of the Frequency?","2DIV1","Hz","WavesSoundLight","Topic","Frequency","Wavelength","Speed"
 						};
         /// <summary>
@@ -812,11 +812,10 @@ namespace BrareTro
             // keeps the relative order of what remains.
             currentQuestions = MixList(currentQuestions);
 
-            // Makes sure at least one topic is on before filtering. The change to pressureTopic is
-            // stored in the shared static field, so it stays on after this call. This check only
-            // looks at the flags, not trial mode. With trial mode on and, say, only density
-            // selected, it is skipped, and every question ends up removed.
-            if (!densityTopic && !electricityTopic && !energyTopic && !heatTopic && !magnetismTopic && !momentsTopic && !motionTopic && !pressureTopic && !spaceTopic && !wavesSoundLightTopic)//If all false then make pressure true
+            // Makes sure at least one topic survives the filters below. The change to pressureTopic
+            // is stored in the shared static field, so it stays on after this call. Trial mode
+            // keeps only Pressure and Space, so there it is enough that both are off.
+            if ((Guide.IsTrialMode || !densityTopic && !electricityTopic && !energyTopic && !heatTopic && !magnetismTopic && !momentsTopic && !motionTopic && !wavesSoundLightTopic) && !pressureTopic && !spaceTopic)//If all false then make pressure true
             {
                 pressureTopic = true;
             }
@@ -1085,9 +1084,8 @@ namespace BrareTro
 
         /// <summary>
         /// Opens the storage device selector for player one with no callback and waits on the
-        /// calling thread while the request is pending. It sets storageDevice and returns true only
-        /// when the inner check sees completion during the loop. If the loop test sees completion
-        /// first, the method returns false and leaves storageDevice as it was.
+        /// calling thread while the request is pending. Once it completes, it sets storageDevice
+        /// and returns true.
         /// </summary>
         public static bool IsStorageDeviceOK()
         {
@@ -1097,7 +1095,7 @@ namespace BrareTro
 
             // This is a busy loop with no sleep or yield, so the calling thread stays occupied
             // until the request completes.
-            while (!result.IsCompleted)
+            while (true)
             {
                 if (result.IsCompleted)
                 {
@@ -1105,7 +1103,6 @@ namespace BrareTro
                     return true;
                 }
             }
-            return false;
         }
         
         /// <summary>
@@ -1266,8 +1263,8 @@ namespace BrareTro
         (AvatarAnimationPreset)AvatarAnimationPreset.MaleIdleStretch};
 
         /// <summary>
-        /// Six celebratory animations, with Wave listed twice. allHappyPresets repeats the first
-        /// five presets in the same order.
+        /// Six celebratory animations, with Wave listed twice. allHappyPresets lists the same six
+        /// presets in the same order.
         /// </summary>
         public static Microsoft.Xna.Framework.GamerServices.AvatarAnimation[] allHappyAnimations = {
         new AvatarAnimation(AvatarAnimationPreset.Celebrate),
@@ -1283,7 +1280,7 @@ namespace BrareTro
         (AvatarAnimationPreset)AvatarAnimationPreset.Clap,
         (AvatarAnimationPreset)AvatarAnimationPreset.FemaleLaugh,
         (AvatarAnimationPreset)AvatarAnimationPreset.MaleLaugh,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleIdleLookAround};
+        (AvatarAnimationPreset)AvatarAnimationPreset.Wave};
 
         /// <summary>
         /// Eight upset or surprised animations, in the same order as allSadPresets.
@@ -1321,8 +1318,8 @@ namespace BrareTro
         /// <summary>
         /// These ten flags, from densityTopic through wavesSoundLightTopic, drive the filters in
         /// CopyQuestionDatabase. They all start true, so every topic is included unless trial mode
-        /// or a setting turns it off. If all ten are false when a copy is made, pressureTopic is
-        /// switched back on.
+        /// or a setting turns it off. If all ten are false when a copy is made, or in trial mode
+        /// both pressureTopic and spaceTopic, pressureTopic is switched back on.
         /// </summary>
         public static bool electricityTopic = true;
         public static bool energyTopic = true;

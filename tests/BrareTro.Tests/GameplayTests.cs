@@ -186,6 +186,7 @@ namespace BrareTro.Tests
                 driver.Wait(1.5);
                 Assert.IsType<MainMenuScreenMUM>(driver.Top);
                 Assert.Null(driver.Find<LocalGameplayScreenMUM>());
+                Assert.Empty(driver.Game.Components.OfType<BloomComponent>());
             }
         }
     }

@@ -71,6 +71,7 @@ namespace BrareTro.Tests
                 Question tf = added.First(q => q.qType == QuestionType.TF);
                 Assert.Contains(tf.qRightAnswer, new[] { tf.qOption1Text, tf.qOption2Text });
 
+                Assert.All(added.Where(q => q.aName == "Speed"), speed => Assert.Equal("m/s", speed.correctUnit));
                 foreach (Question calc in added.Where(q => q.qType == QuestionType.Calc))
                 {
                     Assert.Equal(calc.A.ToString(), calc.qRightAnswer);
@@ -82,6 +83,33 @@ namespace BrareTro.Tests
                         default: Assert.Equal(calc.A, calc.B * calc.C); break;
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void ATrialQuizOnTopicsTheTrialLeavesOutFallsBackToPressure()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                WorldRules.FillQuestionDatabase();
+                WorldRules.electricityTopic = WorldRules.energyTopic = WorldRules.heatTopic = WorldRules.magnetismTopic = WorldRules.momentsTopic = false;
+                WorldRules.motionTopic = WorldRules.pressureTopic = WorldRules.spaceTopic = WorldRules.wavesSoundLightTopic = false;
+                WorldRules.CopyQuestionDatabase();
+
+                Assert.NotEmpty(WorldRules.currentQuestions);
+                Assert.All(WorldRules.currentQuestions, q => Assert.Equal("Pressure", q.qTopic));
+            }
+        }
+
+        [Fact]
+        public void AReversedQuestionFadesItsBackIn()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                Question question = new Question(QuestionType.MC, "", "", "", "", "", "", 0, 0, 0, "", "", "", "", "", "");
+                question.Reverse(new GameTime(TimeSpan.FromSeconds(10), TimeSpan.Zero));
+                question.Update(new GameTime(TimeSpan.FromSeconds(10.75), TimeSpan.Zero));
+                Assert.InRange(GameDriver.Field<int>(question, "frame"), 0, 60);
             }
         }
 

@@ -103,6 +103,13 @@ namespace BrareTro.Tests
                 Assert.IsType<MainMenuScreenMUM>(driver.Top);
                 Assert.Equal(0, WorldRules.currentGameType);
                 Assert.False(WorldRules.navAssist);
+
+                // The options, opened and left, keep the settings the start read.
+                driver.Press(Keys.Down, Keys.Enter);
+                driver.Wait(1.5);
+                driver.Press(Keys.Escape);
+                driver.Wait(1);
+                Assert.False(WorldRules.navAssist);
             }
         }
 
