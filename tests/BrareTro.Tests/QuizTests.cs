@@ -111,22 +111,21 @@ namespace BrareTro.Tests
                 // The splash asks for the storage device before any options open.
                 BoostMyPhysicsGame.deviceManager.PromptForDevice();
                 WorldRules.currentGameType = 0;
-                string file = Path.Combine(driver.SaveFolder, "BrareTro", "gamesettings.sav");
-                for (int opening = 0; opening < 2; opening++)
+                void OpenAndLeaveTheOptions()
                 {
                     driver.Screens.AddScreen(new OptionsMenuScreen());
                     driver.Wait(1.5);
                     driver.Press(Keys.Escape);
                     driver.Wait(1);
-                    Assert.True(File.Exists(file));
-                    if (opening == 0)
-                    {
-                        using (FileStream stream = File.Create(file))
-                        {
-                            new XmlSerializer(typeof(WorldRules.GameSettingsData)).Serialize(stream, new WorldRules.GameSettingsData { rounds = 1, roundOneQuestions = 4, questionTime = 15 });
-                        }
-                    }
+                    Assert.True(File.Exists(SaveTests.SaveFile(driver, "gamesettings.sav")));
                 }
+
+                OpenAndLeaveTheOptions();
+                using (FileStream stream = File.Create(SaveTests.SaveFile(driver, "gamesettings.sav")))
+                {
+                    new XmlSerializer(typeof(WorldRules.GameSettingsData)).Serialize(stream, new WorldRules.GameSettingsData { rounds = 1, roundOneQuestions = 4, questionTime = 15 });
+                }
+                OpenAndLeaveTheOptions();
                 Assert.False(WorldRules.navAssist);
             }
         }
@@ -137,7 +136,7 @@ namespace BrareTro.Tests
             using (GameDriver driver = new GameDriver())
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(WorldRules.HighScoreData));
-                string file = Path.Combine(driver.SaveFolder, "BrareTro", "highscores.sav");
+                string file = SaveTests.SaveFile(driver, "highscores.sav");
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                 WorldRules.HighScoreData earlier = new WorldRules.HighScoreData(8);
                 Array.Fill(earlier.PlayerName, "A name longer than any that follows");

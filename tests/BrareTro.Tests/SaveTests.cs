@@ -9,7 +9,7 @@ namespace BrareTro.Tests
     /// </summary>
     public class SaveTests
     {
-        static string SaveFile(GameDriver driver, string name)
+        internal static string SaveFile(GameDriver driver, string name)
         {
             return Path.Combine(driver.SaveFolder, "BrareTro", name);
         }
