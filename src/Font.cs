@@ -37,39 +37,39 @@ namespace BrareTro
         public const string QTYPES = "012345678TFKCZ";
         public const string GRADES = "012345678ABXY";
 
-        private static Font.FontInfo[] fontInfo =
+        private static FontInfo[] fontInfo =
         {
-            new Font.FontInfo("Textures/Tiles/lettertiles",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/BBTiles",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/cat_tiles",  QTYPES, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/keypads",  "123456789", 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/grade_tiles",  GRADES, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset1",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset2",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset3",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset4",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset5",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset6",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset7",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset8",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset9",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset10",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset11",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset12",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset13",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tileset14",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/pirate_tiles",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/numbers_small",  "1234567890,", 10, 32, 18, 32),
-            new Font.FontInfo("Textures/numbers3",  "1234567890,", 18, 64, 34, 64),
-            new Font.FontInfo("Textures/hangmanGrey",  "0123456789", 0, 100, 100, 100),
-            new Font.FontInfo("Textures/GameElementsGrey",  "0123", 0, 250, 250, 250),
-            new Font.FontInfo("Textures/GameElements2",  "01234567", 0, 200, 200, 200),
-            new Font.FontInfo("Textures/icons1",  "0123456789", 1, 64, 64, 64),
-            new Font.FontInfo("Textures/Tiles/tilebacks",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/tilebacksMUM",  TILECHARACTERS, 0, 100, 100, 100),
-            new Font.FontInfo("Textures/Tiles/selectorsGrey",  "012345", 0, 100, 100, 100),
-            new Font.FontInfo("Textures/rounds3",  "ABCDEFGHIJKLMNOPQRSTUVWXYZ1234567890!?:,", 0, 100, 100, 100),
-            new Font.FontInfo("Textures/font01",  "ABCDEFGHIJKLMNOPQRSTUVWXYZ1234567890!?,.()'%&-+=abcdefghijklmnopqrstuvwxyz/¹²³", 0, 32, 32, 32),
+            new FontInfo("Textures/Tiles/lettertiles",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/BBTiles",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/cat_tiles",  QTYPES, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/keypads",  "123456789", 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/grade_tiles",  GRADES, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset1",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset2",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset3",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset4",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset5",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset6",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset7",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset8",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset9",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset10",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset11",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset12",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset13",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tileset14",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/pirate_tiles",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/numbers_small",  "1234567890,", 10, 32, 18, 32),
+            new FontInfo("Textures/numbers3",  "1234567890,", 18, 64, 34, 64),
+            new FontInfo("Textures/hangmanGrey",  "0123456789", 0, 100, 100, 100),
+            new FontInfo("Textures/GameElementsGrey",  "0123", 0, 250, 250, 250),
+            new FontInfo("Textures/GameElements2",  "01234567", 0, 200, 200, 200),
+            new FontInfo("Textures/icons1",  "0123456789", 1, 64, 64, 64),
+            new FontInfo("Textures/Tiles/tilebacks",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/tilebacksMUM",  TILECHARACTERS, 0, 100, 100, 100),
+            new FontInfo("Textures/Tiles/selectorsGrey",  "012345", 0, 100, 100, 100),
+            new FontInfo("Textures/rounds3",  "ABCDEFGHIJKLMNOPQRSTUVWXYZ1234567890!?:,", 0, 100, 100, 100),
+            new FontInfo("Textures/font01",  "ABCDEFGHIJKLMNOPQRSTUVWXYZ1234567890!?,.()'%&-+=abcdefghijklmnopqrstuvwxyz/¹²³", 0, 32, 32, 32),
         };
 
         private static Texture2D[] fontTextures = new Texture2D[fontInfo.Length];
@@ -94,7 +94,7 @@ namespace BrareTro
             BBLrgFont = contentManager.Load<SpriteFont>("Fonts/MirLargeFont2");
             BBTinyFont = contentManager.Load<SpriteFont>("Fonts/KootenaySmallFont");
 
-            foreach (Font.FontInfo fi in fontInfo)
+            foreach (FontInfo fi in fontInfo)
             {
                 fontTextures[tex++] = contentManager.Load<Texture2D>(fi.Filename);
             }
@@ -102,7 +102,7 @@ namespace BrareTro
 
         public static void Draw(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, int number)
         {
-            Font.Draw(spriteBatch, fontStyle, x, y, number.ToString(), Color.White);
+            Draw(spriteBatch, fontStyle, x, y, number.ToString(), Color.White);
         }
 
         public static void UpdateStatic(GameTime time)
@@ -117,21 +117,21 @@ namespace BrareTro
 
         public static void Draw(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, string digits)
         {
-            Font.Draw(spriteBatch, fontStyle, x, y, digits, Color.White);
+            Draw(spriteBatch, fontStyle, x, y, digits, Color.White);
         }
 
         public static void Draw(SpriteBatch spriteBatch, FontStyle fontStyle, Vector2 position, int number, Color color)
         {
-            Font.Draw(spriteBatch, fontStyle, (int)position.X, (int)position.Y, number.ToString(), color);
+            Draw(spriteBatch, fontStyle, (int)position.X, (int)position.Y, number.ToString(), color);
         }
 
         public static void Draw(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, string digits, Color color)
         {
             Point pos;
-            Font.FontInfo fi;
+            FontInfo fi;
 
             pos.X = x;
-            fi = Font.fontInfo[(int)fontStyle];
+            fi = fontInfo[(int)fontStyle];
 
             for (int i = 0; i < digits.Length; i++)
             {
@@ -139,9 +139,9 @@ namespace BrareTro
                 {
                     int ch = fi.Characters.IndexOf(digits[i]);
 
-                    spriteBatch.Draw(Font.fontTextures[(int)fontStyle], new Vector2(pos.X, y), new Rectangle(
-                    (ch * fi.CharacterSpacing) % Font.fontTextures[(int)fontStyle].Width + fi.StartOffset,
-                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / Font.fontTextures[(int)fontStyle].Width),
+                    spriteBatch.Draw(fontTextures[(int)fontStyle], new Vector2(pos.X, y), new Rectangle(
+                    (ch * fi.CharacterSpacing) % fontTextures[(int)fontStyle].Width + fi.StartOffset,
+                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / fontTextures[(int)fontStyle].Width),
                     fi.CharacterWidth, fi.CharacterHeight), color);
                 }
                 pos.X += (digits[i] == ',' || digits[i] == ':') ? (fi.CharacterWidth / 2) : fi.CharacterWidth;
@@ -150,15 +150,15 @@ namespace BrareTro
 
         public static void Draw(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, string digits, Color color, int spacing, int speed, int amplitude, bool flash, bool bobble)
         {
-            Font.FontInfo fi;
+            FontInfo fi;
             float posx, posy;
 
             Random r = new Random();
 
-            posx = (float)x;
-            posy = (float)y;
+            posx = x;
+            posy = y;
 
-            fi = Font.fontInfo[(int)fontStyle];
+            fi = fontInfo[(int)fontStyle];
 
             for (int i = 0; i < digits.Length; i++)
             {
@@ -171,17 +171,17 @@ namespace BrareTro
                     if (bobble)
                     {
                         float displacement = (float)(Math.Sin((timeclock * speed) + i) * amplitude);
-                        posy = (float)y + displacement;
+                        posy = y + displacement;
                     }
 
                     Color t = color;
 
-                    if (flash) t = new Color(color.R, color.G, color.B, (byte)((double)(pulseFactor / 2.0 * 150.0 + 105.0)));
+                    if (flash) t = new Color(color.R, color.G, color.B, (byte)(pulseFactor / 2.0 * 150.0 + 105.0));
 
 
-                    spriteBatch.Draw(Font.fontTextures[(int)fontStyle], new Vector2(posx, posy), new Rectangle(
-                    (ch * fi.CharacterSpacing) % Font.fontTextures[(int)fontStyle].Width + fi.StartOffset,
-                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / Font.fontTextures[(int)fontStyle].Width),
+                    spriteBatch.Draw(fontTextures[(int)fontStyle], new Vector2(posx, posy), new Rectangle(
+                    (ch * fi.CharacterSpacing) % fontTextures[(int)fontStyle].Width + fi.StartOffset,
+                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / fontTextures[(int)fontStyle].Width),
                     fi.CharacterWidth, fi.CharacterHeight), t, 0, new Vector2(0.0f, 0.0f), 1.0f, SpriteEffects.None, 0.0f);
                 }
                 posx += (digits[i] == ',' || digits[i] == ':') ? (fi.CharacterWidth / 2 + spacing) : (fi.CharacterWidth + spacing);
@@ -190,13 +190,13 @@ namespace BrareTro
 
         public static void DrawScaled(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, string digits, Color color, int spacing, float scale, int speed, int amplitude, bool flash, bool bobble, int justify)
         {
-            Font.FontInfo fi;
+            FontInfo fi;
             float width, totalwidth;
             float posx, posy;
 
             Random r = new Random();
 
-            fi = Font.fontInfo[(int)fontStyle];
+            fi = fontInfo[(int)fontStyle];
 
             width = ((float)fi.CharacterWidth + (float)fi.CharacterWidth * (float)spacing / 100f) * scale;
             totalwidth = 0f;
@@ -205,8 +205,8 @@ namespace BrareTro
             {
                 totalwidth += digits[i] == ',' || digits[i] == ':' || digits[i] == 'I' || digits[i] == '1' ? width / 1.9f : width;
             }
-            posx = ((float)x - totalwidth / 2 * justify);
-            posy = (float)y;
+            posx = x - totalwidth / 2 * justify;
+            posy = y;
             for (int i = 0; i < digits.Length; i++)
             {
                 if (digits[i] != ' ')
@@ -217,16 +217,16 @@ namespace BrareTro
                     if (bobble)
                     {
                         float displacement = (float)(Math.Sin((timeclock * speed) + i) * amplitude);
-                        posy = (float)y + displacement;
+                        posy = y + displacement;
                     }
 
                     Color t = color;
 
-                    if (flash) t = new Color(color.R, color.G, color.B, (byte)((double)(pulseFactor / 2.0 * 150.0 + 105.0)));
+                    if (flash) t = new Color(color.R, color.G, color.B, (byte)(pulseFactor / 2.0 * 150.0 + 105.0));
 
-                    spriteBatch.Draw(Font.fontTextures[(int)fontStyle], new Vector2(posx, posy), new Rectangle(
-                    (ch * fi.CharacterSpacing) % Font.fontTextures[(int)fontStyle].Width + fi.StartOffset,
-                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / Font.fontTextures[(int)fontStyle].Width),
+                    spriteBatch.Draw(fontTextures[(int)fontStyle], new Vector2(posx, posy), new Rectangle(
+                    (ch * fi.CharacterSpacing) % fontTextures[(int)fontStyle].Width + fi.StartOffset,
+                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / fontTextures[(int)fontStyle].Width),
                     fi.CharacterWidth, fi.CharacterHeight), t, 0, new Vector2(0.0f, 0.0f), scale, SpriteEffects.None, 0.0f);
                 }
                 posx += digits[i] == ',' || digits[i] == ':' || digits[i] == 'I' || digits[i] == '1' ? width / 1.9f : width;
@@ -258,7 +258,6 @@ namespace BrareTro
 
         public static void DrawSFScaled(SpriteBatch spriteBatch, SpriteFont font, int x, int y, string digits, Color color, int spacing, float xScale, float yScale, int speed, int amplitude, bool flash, bool bobble, int justify)
         {
-            SpriteFont sf = font;
             float width;
             Vector2 scale;
             float totalwidth;
@@ -273,16 +272,16 @@ namespace BrareTro
             
             for (int i = 0; i < digits.Length; i++)
             {
-                width = (float)sf.MeasureString(digits[i].ToString()).X * xScale;
+                width = font.MeasureString(digits[i].ToString()).X * xScale;
                 totalwidth += width;
             }
 
             posx = (x - totalwidth / 2 * justify);
-            posy = (float)y;
+            posy = y;
 
             for (int i = 0; i < digits.Length; i++)
             {
-                width = (float)sf.MeasureString(digits[i].ToString()).X * xScale;
+                width = font.MeasureString(digits[i].ToString()).X * xScale;
                 if (digits[i] != ' ')
                 {
                     Random r = new Random();
@@ -292,15 +291,15 @@ namespace BrareTro
                     if (bobble)
                     {
                         float displacement = (float)(Math.Sin((timeclock * speed) + i) * amplitude);
-                        posy = (float)y + displacement;
+                        posy = y + displacement;
                     }
 
                     Color t = color;
 
-                    if (flash) t = new Color(color.R, color.G, color.B, (byte)((double)(pulseFactor / 2.0 * 150.0 + 105.0)));
+                    if (flash) t = new Color(color.R, color.G, color.B, (byte)(pulseFactor / 2.0 * 150.0 + 105.0));
 
                     Vector2 v2 = new Vector2(posx, posy);
-                    spriteBatch.DrawString(sf, digits[i].ToString(), v2, t, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
+                    spriteBatch.DrawString(font, digits[i].ToString(), v2, t, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
                 }
                 posx += width;
             }
@@ -324,8 +323,6 @@ namespace BrareTro
 
         public static void DrawSFWrapped(SpriteBatch spriteBatch, SpriteFont font, int boxwidth, int x, int y, string text, Color color, int spacing, float xScale, float yScale, int speed, int amplitude, bool flash, bool bobble)
         {
-            SpriteFont sf = font;
-            
             int newy = y;
             string[] words = text.Split(' ');
             string linetext = "";
@@ -337,8 +334,8 @@ namespace BrareTro
                     switch (word)
                     {
                         case "$n":
-                            DrawSFScaled(spriteBatch, sf, x, newy, linetext, color, spacing, xScale, yScale, speed, amplitude, flash, bobble, 0);
-                            newy += (int)(sf.MeasureString(" ").Y * yScale);
+                            DrawSFScaled(spriteBatch, font, x, newy, linetext, color, spacing, xScale, yScale, speed, amplitude, flash, bobble, 0);
+                            newy += (int)(font.MeasureString(" ").Y * yScale);
                             linetext = "";
                             break;
                     }
@@ -347,7 +344,7 @@ namespace BrareTro
                 {
                     if (word.Length > 0)
                     {
-                        if (sf.MeasureString(linetext + " " + word).X * xScale + spacing < boxwidth)
+                        if (font.MeasureString(linetext + " " + word).X * xScale + spacing < boxwidth)
                         {
                             if (linetext == "")
                             {
@@ -360,8 +357,8 @@ namespace BrareTro
                         }
                         else
                         {
-                            DrawSFScaled(spriteBatch, sf, x, newy, linetext, color, spacing, xScale, yScale, speed, amplitude, flash, bobble, 0);
-                            newy += (int)(sf.MeasureString(" ").Y * yScale);
+                            DrawSFScaled(spriteBatch, font, x, newy, linetext, color, spacing, xScale, yScale, speed, amplitude, flash, bobble, 0);
+                            newy += (int)(font.MeasureString(" ").Y * yScale);
                             linetext = word;
                         }
                     }
@@ -370,20 +367,20 @@ namespace BrareTro
 
             if (linetext != "")
             {
-                DrawSFScaled(spriteBatch, sf, x, newy, linetext, color, spacing, xScale, yScale, speed, amplitude, flash, bobble, 0);
-                newy += (int)(sf.MeasureString(" ").Y * yScale);
+                DrawSFScaled(spriteBatch, font, x, newy, linetext, color, spacing, xScale, yScale, speed, amplitude, flash, bobble, 0);
+                newy += (int)(font.MeasureString(" ").Y * yScale);
             }
         }
 
         public static void DrawScaledUncorrected(SpriteBatch spriteBatch, FontStyle fontStyle, int x, int y, string digits, Color color, int spacing, float scale, int speed, int amplitude, bool flash = false, bool bobble = false, int justify = 1)
         {
-            Font.FontInfo fi;
+            FontInfo fi;
             float width, totalwidth;
             float posx, posy;
 
             Random r = new Random();
 
-            fi = Font.fontInfo[(int)fontStyle];
+            fi = fontInfo[(int)fontStyle];
 
             width = ((float)fi.CharacterWidth + (float)fi.CharacterWidth * (float)spacing / 100f) * scale;
             totalwidth = 0f;
@@ -392,8 +389,8 @@ namespace BrareTro
             {
                 totalwidth += width;
             }
-            posx = ((float)x - totalwidth / 2 * justify);
-            posy = (float)y;
+            posx = x - totalwidth / 2 * justify;
+            posy = y;
             for (int i = 0; i < digits.Length; i++)
             {
                 if (digits[i] != ' ')
@@ -404,16 +401,16 @@ namespace BrareTro
                     if (bobble)
                     {
                         float displacement = (float)(Math.Sin((timeclock * speed) + i) * amplitude);
-                        posy = (float)y + displacement;
+                        posy = y + displacement;
                     }
 
                     Color t = color;
 
-                    if (flash) t = new Color(color.R, color.G, color.B, (byte)((double)(pulseFactor / 2.0 * 150.0 + 105.0)));
+                    if (flash) t = new Color(color.R, color.G, color.B, (byte)(pulseFactor / 2.0 * 150.0 + 105.0));
 
-                    spriteBatch.Draw(Font.fontTextures[(int)fontStyle], new Vector2(posx, posy), new Rectangle(
-                    (ch * fi.CharacterSpacing) % Font.fontTextures[(int)fontStyle].Width + fi.StartOffset,
-                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / Font.fontTextures[(int)fontStyle].Width),
+                    spriteBatch.Draw(fontTextures[(int)fontStyle], new Vector2(posx, posy), new Rectangle(
+                    (ch * fi.CharacterSpacing) % fontTextures[(int)fontStyle].Width + fi.StartOffset,
+                    fi.CharacterHeight * ((ch * fi.CharacterSpacing) / fontTextures[(int)fontStyle].Width),
                     fi.CharacterWidth, fi.CharacterHeight), t, 0, new Vector2(0.0f, 0.0f), scale, SpriteEffects.None, 0.0f);
                 }
                 posx += width;
@@ -422,9 +419,9 @@ namespace BrareTro
 
         public static void DrawWrapped(SpriteBatch spriteBatch, FontStyle fontStyle, int boxwidth, int x, int y, string text, Color color, int spacing, int speed, int amplitude, bool flash, bool bobble)
         {
-            Font.FontInfo fi;
+            FontInfo fi;
 
-            fi = Font.fontInfo[(int)fontStyle];
+            fi = fontInfo[(int)fontStyle];
             
             int maxchars = boxwidth / (fi.CharacterWidth + spacing);
             int newy = y;
