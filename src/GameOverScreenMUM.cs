@@ -153,7 +153,7 @@ namespace BrareTro
             WorldRules.gameOverMusic.Play();
             AudioManager.PlayCue("ApplauseGrp");
 
-            for (int p = 0; p < 4; p++)
+            for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
             {
                 // This round's score is added to each running total here, and only here. Draw's
                 // total columns and the high-score check therefore already include this round, and
@@ -168,7 +168,7 @@ namespace BrareTro
             timer2.Start(2.0);
 
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 playerAudioFired[i] = false;
                 // Every avatar starts with a sad preset; Draw later switches the leaders to a
@@ -271,7 +271,7 @@ namespace BrareTro
             WorldRules.remainingRounds = WorldRules.rounds;
             ScreenManager.AddScreen(new LocalGameplayScreenMUM());
             WorldRules.questionNumber = 0;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 // Totals and marks are zeroed here because the constructor only ever adds to them;
                 // hangmanLife starts again at 9 for each player.
@@ -313,7 +313,7 @@ namespace BrareTro
             // Avatars are set back to idle presets before either branch, so nothing carries a
             // cheer or sulk forward. remainingRounds 0 means the final round just ended, so the
             // whole game resets.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 WorldRules.avatarAnimation[i] = new AvatarAnimation(WorldRules.allIdlePresets[(RandomNumber + i) % WorldRules.allIdlePresets.Length]);
             }
@@ -357,7 +357,7 @@ namespace BrareTro
         public override void HandleInput(InputState input)
         {
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 // Any of the four controllers, or Y or X on the keyboard, can make the choice.
                 // Presses are ignored until time2Over, and only the first press counts because
@@ -501,7 +501,7 @@ namespace BrareTro
             // Column Height goes to 300...
 
             Vector2 currentTitlePosition = new Vector2((viewportSize.X - currentTitleTexture.Width) / 2f, viewportSize.Y * 0.05f);
-            resourcePosition = new Vector2((float)(240 + 40), (float)(160 + 220));
+            resourcePosition = new Vector2(240 + 40, 160 + 220);
 
             // Squaring eases the slide. For example, a TransitionPosition of 0.5 gives 0.25, which
             // moves the header 64 pixels up and resourcePosition 64 pixels down.
@@ -521,7 +521,7 @@ namespace BrareTro
             // The prompt appears only when HandleInput starts accepting Y and X.
             if (time2Over)
             {
-                Font.DrawSFScaled2(spriteBatch, SFName.BBFont, (int) (viewport.Width / 2), 620, "Press:   Y to Play  or   X to Quit", Color.Plum, 0, 1.5f, 1.5f, 1, 3, true, true);
+                Font.DrawSFScaled2(spriteBatch, SFName.BBFont, viewport.Width / 2, 620, "Press:   Y to Play  or   X to Quit", Color.Plum, 0, 1.5f, 1.5f, 1, 3, true, true);
 
             }
 
@@ -564,7 +564,7 @@ namespace BrareTro
             // A 910-pixel base bar running from x 200 to 1110, underneath all four columns.
             spriteBatch.Draw(columnTopTexture, new Rectangle(200, columnBaseY, 910, 20), Color.White);
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 if (Gamer.SignedInGamers[(PlayerIndex)i] != null)
                 {
@@ -609,7 +609,7 @@ namespace BrareTro
                     }
             }
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
 
                 // Phase-one reactions fire once per slot through playerAudioFired. Round leaders
@@ -665,7 +665,7 @@ namespace BrareTro
             Viewport origFullViewport = viewport;
             viewport.Width = 250; viewport.Height = 250;
 
-            for (int playerIndex = 0; playerIndex < 4; playerIndex++)
+            for (int playerIndex = 0; playerIndex < WorldRules.MAX_PLAYERS; playerIndex++)
             {
                 // Each avatar gets a 250x250 viewport placed 30 pixels left of its column and 270
                 // above the column top, so the avatar rides up with the column as it grows.
@@ -685,7 +685,7 @@ namespace BrareTro
                     // The camera sits at (0, 1, -2) looking toward +Z. The projection reads the
                     // aspect ratio of this small viewport, so it must be built after the viewport
                     // is set.
-                    WorldRules.avatarRenderer[playerIndex].View = WorldRules.avatarRenderer[playerIndex].View = Matrix.CreateLookAt(new Vector3(0, 1, -2), new Vector3(0, 0, 8), new Vector3(0, 1, 0));
+                    WorldRules.avatarRenderer[playerIndex].View = Matrix.CreateLookAt(new Vector3(0, 1, -2), new Vector3(0, 0, 8), new Vector3(0, 1, 0));
                     WorldRules.avatarRenderer[playerIndex].Projection = Matrix.CreatePerspectiveFieldOfView(MathHelper.ToRadians(45.0f), viewport.AspectRatio, 0.01f, 40);
                     WorldRules.avatarRenderer[playerIndex].Draw(WorldRules.avatarAnimation[playerIndex].BoneTransforms, WorldRules.avatarAnimation[playerIndex].Expression);
                 }

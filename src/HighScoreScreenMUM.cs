@@ -325,12 +325,12 @@ namespace BrareTro
                     // The flash argument is true only for the row at flashIndex, the entry just
                     // inserted.
                     Font.DrawSFScaled(ScreenManager.SpriteBatch, BBLrgFont, (int)posName.X, (int)posName.Y, WorldRules.MUMhighScores.PlayerName[i], lineColor[i],
-                   (int)0, scale, 1.5f, (int)1, (int)1, flash, true, (int)1);
+                   0, scale, 1.5f, 1, 1, flash, true, 1);
 
                     Vector2 posScore = new Vector2(1000, 150 + i * lineSpacing);
 
                     Font.DrawSFScaled(ScreenManager.SpriteBatch, BBLrgFont, (int)posScore.X, (int)posScore.Y, WorldRules.MUMhighScores.Score[i].ToString(), lineColor[i],
-                   (int)0, 1.5f, 1.5f, (int)1, (int)1, flash, true, (int)2);
+                   0, 1.5f, 1.5f, 1, 1, flash, true, 2);
                 }
             }
 

@@ -196,7 +196,7 @@ namespace BrareTro
                         // iconString "2".
                         default:
                             message = WorldRules.iconDescription[entryIndex - 1];
-                            iconString = ((entryIndex - 1)).ToString();
+                            iconString = (entryIndex - 1).ToString();
                             iconScale = 2.0f;
                             break;
                     }
@@ -365,12 +365,12 @@ namespace BrareTro
                             if (WorldRules.iconHangmanValue[iconIndex] < 0)
                             {
                                 ptsColor = Color.OrangeRed;
-                                addMultiplyHgm = (int)(WorldRules.iconHangmanValue[iconIndex] * -1);
+                                addMultiplyHgm = WorldRules.iconHangmanValue[iconIndex] * -1;
                             }
                             else
                             {
                                 ptsColor = Color.Lime;
-                                addMultiplyHgm = (int)(WorldRules.iconHangmanValue[iconIndex]);
+                                addMultiplyHgm = WorldRules.iconHangmanValue[iconIndex];
                             }
 
                             Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.RoundsFont, 770, 550, string.Format("{0:###,##0}", "Hangman Change:".ToUpper() + addMultiplyHgm), ptsColor, -30, 0.4f, 10, 2, false, true, 1);

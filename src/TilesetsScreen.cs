@@ -80,9 +80,6 @@ namespace BrareTro
             // Starts on page 0's header so that Draw, which uses this texture's width to compute
             // titleOrigin, has a texture from the first frame.
             currentTitleTexture = titleTexture0;
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            float screenWidth = viewport.Width;
-            float screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
 
             base.LoadContent();
         }
@@ -234,14 +231,14 @@ namespace BrareTro
                         // string.Format with a numeric format passes a string argument through
                         // unchanged, so every row draws the same sample text. Only the FontStyle
                         // differs, giving one tileset per row at y 100, 200, 300, 400 and 500.
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset1, (int)620, 100, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset2, (int)620, 200, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset3, (int)620, 300, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset4, (int)620, 400, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset5, (int)620, 500, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset1, 620, 100, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset2, 620, 200, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset3, 620, 300, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset4, 620, 400, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset5, 620, 500, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
 
 
-                        Font.DrawWrapped(ScreenManager.SpriteBatch, FontStyle.Font01, (int)1000, 205, 600, message.ToUpper(), Color.Yellow,-15, 0, 0, true, true);
+                        Font.DrawWrapped(ScreenManager.SpriteBatch, FontStyle.Font01, 1000, 205, 600, message.ToUpper(), Color.Yellow,-15, 0, 0, true, true);
                     }
                     break;
                 case 1://hangman
@@ -249,12 +246,12 @@ namespace BrareTro
                     if (TransitionPosition == 0)
                     {
                         // Page 1 repeats page 0's layout with the next five tileset fonts.
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset6, (int)620, 100, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset7, (int)620, 200, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset8, (int)620, 300, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset9, (int)620, 400, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset10, (int)620, 500, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawWrapped(ScreenManager.SpriteBatch, FontStyle.Font01, (int)1000, 205, 600, message.ToUpper(), Color.Yellow,-15, 0, 0, true, true);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset6, 620, 100, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset7, 620, 200, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset8, 620, 300, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset9, 620, 400, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset10, 620, 500, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawWrapped(ScreenManager.SpriteBatch, FontStyle.Font01, 1000, 205, 600, message.ToUpper(), Color.Yellow,-15, 0, 0, true, true);
                     }
                     break;
                 case 2:
@@ -264,14 +261,14 @@ namespace BrareTro
                     {
                         // Same layout as the other pages; the fifth row below uses
                         // FontStyle.PirateTiles instead of a numbered tileset.
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset11, (int)620, 100, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset12, (int)620, 200, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset13, (int)620, 300, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset14, (int)620, 400, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.PirateTiles, (int)620, 500, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset11, 620, 100, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset12, 620, 200, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset13, 620, 300, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.Tileset14, 620, 400, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.PirateTiles, 620, 500, string.Format("{0:###,##0}", "0 ABCDEFGHIJKLM"), Color.White, -40, 0.90f, 4, 2, false, true, 1);
 
                         
-                        Font.DrawWrapped(ScreenManager.SpriteBatch, FontStyle.Font01, (int)1000, 205, 600, message.ToUpper(), Color.Yellow,-15, 0, 0, true, true);
+                        Font.DrawWrapped(ScreenManager.SpriteBatch, FontStyle.Font01, 1000, 205, 600, message.ToUpper(), Color.Yellow,-15, 0, 0, true, true);
                     }
                     break;
                 default:
