@@ -40,7 +40,7 @@ namespace BrareTro
             pressStartTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/press_x_to_join_sml");
             pressYTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/press_y_if_ready_sml");
 
-            for (int t = 0; t < 4; t++)
+            for (int t = 0; t < WorldRules.MAX_PLAYERS; t++)
             {
                 if (Gamer.SignedInGamers[(PlayerIndex)t] != null)
                 {
@@ -70,9 +70,6 @@ namespace BrareTro
             bloomComponent.Visible = false;
 
             //Create Game board
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            int screenWidth = viewport.Width;
-            int screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
             board = new GameBoard(ScreenManager.Game);
             board.NewGame();
 
@@ -110,7 +107,7 @@ namespace BrareTro
             totalAlivePlayers = 0;
             totalActivePlayers = 0;
 
-            for (int t = 0; t < 4; t++)
+            for (int t = 0; t < WorldRules.MAX_PLAYERS; t++)
             {
                 if (WorldRules.alivePlayer[t])
                 {
@@ -135,7 +132,7 @@ namespace BrareTro
 
                 totalReadyPlayers = 0;
 
-                for (int t = 0; t < 4; t++)
+                for (int t = 0; t < WorldRules.MAX_PLAYERS; t++)
                 {
                     WorldRules.alivePlayer[t] = WorldRules.activePlayer[t];
                     if (board.input.JoinGame((PlayerIndex)t))
@@ -168,7 +165,7 @@ namespace BrareTro
                     WorldRules.currentActivePlayer = board.startingPlayer;
                     WorldRules.allowNewPlayers = false;
 
-                    for (int t = 0; t < 4; t++)
+                    for (int t = 0; t < WorldRules.MAX_PLAYERS; t++)
                     {
                         if (WorldRules.activePlayer[t])
                         {
@@ -234,7 +231,7 @@ namespace BrareTro
             {
                 if (WorldRules.killGameplayScreen == true)
                 {
-                    killGameplayScreen2();
+                    RemoveGameplayScreen();
                     gameOver = true;
                 }
 
@@ -289,15 +286,15 @@ namespace BrareTro
         {
             ScreenManager.RemoveScreen(this);
 
-            killGameplayScreen();   // Exit this game
+            LoadMainMenuScreen();   // Exit this game
         }
 
-        private void killGameplayScreen()
+        private void LoadMainMenuScreen()
         {
             ScreenManager.AddScreen(new MainMenuScreenMUM());
         }
 
-        private void killGameplayScreen2()
+        private void RemoveGameplayScreen()
         {
             // Exit this game
             ScreenManager.RemoveScreen(this);
@@ -305,9 +302,6 @@ namespace BrareTro
 
         public override void Draw(GameTime gameTime)
         {
-            TimeSpan elapsedTime = gameTime.ElapsedGameTime;
-            double totalSeconds = elapsedTime.TotalSeconds;
-
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
 
@@ -336,7 +330,7 @@ namespace BrareTro
 
                 if (WorldRules.gameStarted == false)
                 {
-                    for (int t = 0; t < 4; t++)
+                    for (int t = 0; t < WorldRules.MAX_PLAYERS; t++)
                     {
                         pressStartPosition.Y = board.ScoreY[t];
                         pressStartPosition.X = board.ScoreX[t];
@@ -372,7 +366,7 @@ namespace BrareTro
             viewport.Width = 200;
             viewport.Height = 200;
 
-            for (int t = 0; t < 4; t++)
+            for (int t = 0; t < WorldRules.MAX_PLAYERS; t++)
             {
 
                 viewport.X = HangmanX[t];
@@ -405,8 +399,7 @@ namespace BrareTro
                     // the character. If the viewport is very narrow, then we'll adjust the
                     // horizontal vision of the camera to compinsate. If the viewport is just
                     // right, then it'll look like TurnaroundScreen.
-                    WorldRules.avatarRenderer[t].View =
-                        WorldRules.avatarRenderer[t].View = Matrix.CreateLookAt(
+                    WorldRules.avatarRenderer[t].View = Matrix.CreateLookAt(
                             new Vector3(0.0f, 1f, -2.0f), new Vector3(0.0f, 2.0f, 10.0f), new Vector3(0.0f, 1.0f, 0.0f));
                     WorldRules.avatarRenderer[t].Projection = Matrix.CreatePerspectiveFieldOfView(
                         MathHelper.ToRadians(45.0f), viewport.AspectRatio, .01f, 40f);
@@ -433,7 +426,6 @@ namespace BrareTro
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 330, String.Format("{0:#####0}", "ALIVE  " + totalAlivePlayers), new Color((byte)255, (byte)255, (byte)255, (byte)(250)), -10, 5, 2, true, true);
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 350, String.Format("{0:#####0}", "ACTIVE " + totalActivePlayers), new Color((byte)255, (byte)255, (byte)255, (byte)(250)), -10, 5, 2, true, true);
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 370, String.Format("{0:#####0}", "READY  " + totalReadyPlayers), new Color((byte)255, (byte)255, (byte)255, (byte)(250)), -10, 5, 2, true, true);
-                List<Question> questions = WorldRules.allQuestions.FindAll(q => q.qType == QuestionType.MC);
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 390, String.Format("{0:#####0}", "TQns " + WorldRules.allQuestions.Count), new Color((byte)255, (byte)255, (byte)255, (byte)(250)), -10, 5, 2, true, true);
 
                 int initial = 10;

@@ -96,9 +96,6 @@ namespace BrareTro
         {
             titleTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/MUM_options_title");
             tagLineTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/meet_ur_match_title");
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            float screenWidth = viewport.Width;
-            float screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
             base.LoadContent();
         }
 
@@ -288,19 +285,19 @@ namespace BrareTro
                 BackgroundScreen.currentBGScreen = BackgroundScreen.BGScreen.options;
             }
 
-            bool signedInGamer = false;
+            bool isSignedInToLive = false;
             if (SignedInGamer.SignedInGamers.Count > 0)
             {
-                foreach (SignedInGamer player in Gamer.SignedInGamers)
+                foreach (SignedInGamer gamer in Gamer.SignedInGamers)
                 {
-                    if (player.IsSignedInToLive)
+                    if (gamer.IsSignedInToLive)
                     {
-                        signedInGamer = true;
+                        isSignedInToLive = true;
                         break;
                     }
                 }
 
-                State = (signedInGamer) ? OptionsMenuState.SignedInLive : OptionsMenuState.SignedInLocal;
+                State = isSignedInToLive ? OptionsMenuState.SignedInLive : OptionsMenuState.SignedInLocal;
             }
             else
             {
@@ -518,7 +515,7 @@ namespace BrareTro
 
         // some options for the user to cycle thru
         private static string[] gameTypes = new string[] { "Normal Mode", "Hangman Mode", "Prizes Mode", "Both Modes" }; 
-        private static int currentGameType = (currentGameType = WorldRules.currentGameType);
+        private static int currentGameType = WorldRules.currentGameType;
         private static bool letterMatching = WorldRules.letterMatching;
         private static bool themedBacks = WorldRules.themedBacks;
         private static int rounds = WorldRules.rounds;

@@ -58,10 +58,6 @@ namespace BrareTro
             titleTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/meet_ur_match_title");
             tagLineTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/meet_ur_match_title");
 
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            int screenWidth = viewport.Width;
-            int screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
-
             WorldRules.FillQuestionDatabase(); 
             base.LoadContent();
         }
@@ -136,20 +132,20 @@ namespace BrareTro
             Color textColor2 = Color.Lime;
             int xLine = 640;  
             int yLine = 150;
-            int xSpacing = 40; 
+            int lineSpacing = 40; 
 
             // Draws the words TRIAL MODE in lime green
             Font.DrawSFScaled2(ScreenManager.SpriteBatch, SFName.BBFont, xLine, yLine, "Meet UR Match is currently in TRIAL MODE",
                                   new Color(textColor2.R, textColor2.G, textColor2.B, TransitionAlpha),
                                   0, 1.2f, 1.1f, 1, 1, false, true,1); // Shadow Size, depth 
 
-            yLine += xSpacing; 
+            yLine += lineSpacing; 
             Font.DrawSFScaled2(ScreenManager.SpriteBatch, SFName.BBFont, xLine, yLine, "So there are some restrictions other than this screen!",
                                  new Color(textColor2.R, textColor2.G, textColor2.B, TransitionAlpha),
                                  0, 1.0f, 1.1f, 1, 1, false, true, 1); // Shadow Size, depth 
 
-            yLine += xSpacing;
-            yLine += (xSpacing / 2);
+            yLine += lineSpacing;
+            yLine += (lineSpacing / 2);
 
             // The next three lines draw the restrictions on content in orange
 
@@ -161,20 +157,20 @@ namespace BrareTro
 
 
            
-            yLine += xSpacing;
+            yLine += lineSpacing;
             Font.DrawSFScaled2(ScreenManager.SpriteBatch, SFName.BBFont, xLine, yLine, "Tiles are NOT Radomized",
                                 new Color(textColor2.R, textColor2.G, textColor2.B, TransitionAlpha),
                                 0, 1.2f, 1.1f, 1, 1, false, true, 1); // Shadow Size, depth 
 
 
-            yLine += xSpacing;
+            yLine += lineSpacing;
             Font.DrawSFScaled2(ScreenManager.SpriteBatch, SFName.BBFont, xLine, yLine, "Only 3 Tile Sets (Full Version has 15)",
                                 new Color(textColor2.R, textColor2.G, textColor2.B, TransitionAlpha),
                                 0, 1.2f, 1.1f, 1, 1, false, true, 1); // Shadow Size, depth 
 
-            yLine += xSpacing;
-            yLine += xSpacing;
-            yLine += (xSpacing / 2);
+            yLine += lineSpacing;
+            yLine += lineSpacing;
+            yLine += (lineSpacing / 2);
 
 
             textColor2 = Color.Lime;
@@ -185,8 +181,8 @@ namespace BrareTro
                       new Color(textColor2.R, textColor2.G, textColor2.B, TransitionAlpha),
                      0, 1.2f, 1.1f, 1, 1, false, true, 1); // Shadow Size, depth 
 
-            yLine += xSpacing;
-            yLine += (xSpacing / 2);
+            yLine += lineSpacing;
+            yLine += (lineSpacing / 2);
 
             textColor2 = Color.Yellow;
 
@@ -197,7 +193,7 @@ namespace BrareTro
  
 
 
-            yLine += xSpacing;
+            yLine += lineSpacing;
 
 #endregion
             
