@@ -76,9 +76,9 @@ namespace BrareTro
             /// </summary>
             public string[] playerResponse = new string[WorldRules.MAX_PLAYERS] { "", "", "", "" };
             /// <summary>
-            /// Every player starts at the full response window of 5 seconds.
+            /// Every player starts at the full response window.
             /// </summary>
-            public double[] playerResponseTime = new double[WorldRules.MAX_PLAYERS] { 5.0f, 5.0f, 5.0f, 5.0f };
+            public double[] playerResponseTime = new double[WorldRules.MAX_PLAYERS] { respondWindowTime, respondWindowTime, respondWindowTime, respondWindowTime };
             public string qCalcOrder = "";
             public string correctUnit;
             public string fronticon;
@@ -187,7 +187,7 @@ namespace BrareTro
                 {
                     // Once more than TurnTime has passed, the turn ends with the front showing for
                     // good.
-                    if (time.TotalGameTime.TotalSeconds - animationStart > Question.TurnTime)
+                    if (time.TotalGameTime.TotalSeconds - animationStart > TurnTime)
                     {
                         animation = Animation.None;
                         frame = turnFrameCount;
@@ -198,7 +198,7 @@ namespace BrareTro
                         // Elapsed time as a fraction of TurnTime, times 60. For example, 0.6 s
                         // elapsed gives 0.6 / 1.2 * 60 = 30.
                         frame = (int)((time.TotalGameTime.TotalSeconds - animationStart) /
-                                       Question.TurnTime * turnFrameCount);
+                                       TurnTime * turnFrameCount);
                     }
 
                 }

@@ -758,13 +758,12 @@ namespace BrareTro
         }
 
         /// <summary>
-        /// Despite the name, Question here is the method's own type parameter, so the method works
-        /// for a list of any element type. It moves the items out one by one in random order and
-        /// returns a new list. The list passed in is left empty afterwards.
+        /// Works for a list of any element type. It moves the items out one by one in random order
+        /// and returns a new list. The list passed in is left empty afterwards.
         /// </summary>
-        private static List<Question> MixList<Question>(List<Question> inputList)
+        private static List<T> MixList<T>(List<T> inputList)
         {
-            List<Question> randomList = new List<Question>();
+            List<T> randomList = new List<T>();
 
             // A new Random is created on every call, so each call shuffles on its own and shares
             // no generator with FillQuestionDatabase.
@@ -1046,7 +1045,7 @@ namespace BrareTro
                         // unit with no space. Example: "If the Mass of the cylinder is " + 24 +
                         // "g" + ... gives "If the Mass of the cylinder is 24g and its Density is
                         // 4g/cm³ then what is the Volume of the cylinder?".
-                        text = string.Concat(new object[] { calcQuestion[row], firstValue, calcQuestion[row + 1], calcQuestion[row + 2], secondValue, calcQuestion[row + 3], calcQuestion[row + 4] });
+                        text = calcQuestion[row] + firstValue + calcQuestion[row + 1] + calcQuestion[row + 2] + secondValue + calcQuestion[row + 3] + calcQuestion[row + 4];
                         answerName = calcQuestion[row + 9];
                         firstName = calcQuestion[row + 10];
                         secondName = calcQuestion[row + 11];
@@ -1239,28 +1238,27 @@ namespace BrareTro
         new AvatarAnimation(AvatarAnimationPreset.MaleIdleStretch)};
 
         /// <summary>
-        /// The casts change nothing because each value already has the enum type. The array exists
-        /// so a preset can be looked up by the same index as allIdleAnimations.
+        /// The array exists so a preset can be looked up by the same index as allIdleAnimations.
         /// </summary>
         public static Microsoft.Xna.Framework.GamerServices.AvatarAnimationPreset[] allIdlePresets = {
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand0,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand1,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand2,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand3,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand4,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand5,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand6,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Stand7,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleIdleCheckNails,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleIdleCheckHand,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleIdleFixShoe,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleIdleLookAround,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleIdleShiftWeight,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleYawn,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleYawn,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleIdleLookAround,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleIdleShiftWeight,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleIdleStretch};
+        AvatarAnimationPreset.Stand0,
+        AvatarAnimationPreset.Stand1,
+        AvatarAnimationPreset.Stand2,
+        AvatarAnimationPreset.Stand3,
+        AvatarAnimationPreset.Stand4,
+        AvatarAnimationPreset.Stand5,
+        AvatarAnimationPreset.Stand6,
+        AvatarAnimationPreset.Stand7,
+        AvatarAnimationPreset.FemaleIdleCheckNails,
+        AvatarAnimationPreset.MaleIdleCheckHand,
+        AvatarAnimationPreset.FemaleIdleFixShoe,
+        AvatarAnimationPreset.FemaleIdleLookAround,
+        AvatarAnimationPreset.FemaleIdleShiftWeight,
+        AvatarAnimationPreset.FemaleYawn,
+        AvatarAnimationPreset.MaleYawn,
+        AvatarAnimationPreset.MaleIdleLookAround,
+        AvatarAnimationPreset.MaleIdleShiftWeight,
+        AvatarAnimationPreset.MaleIdleStretch};
 
         /// <summary>
         /// Six celebratory animations, with Wave listed twice. allHappyPresets lists the same six
@@ -1275,12 +1273,12 @@ namespace BrareTro
         new AvatarAnimation(AvatarAnimationPreset.Wave)};
 
         public static Microsoft.Xna.Framework.GamerServices.AvatarAnimationPreset[] allHappyPresets = {
-        (AvatarAnimationPreset)AvatarAnimationPreset.Celebrate,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Wave,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Clap,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleLaugh,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleLaugh,
-        (AvatarAnimationPreset)AvatarAnimationPreset.Wave};
+        AvatarAnimationPreset.Celebrate,
+        AvatarAnimationPreset.Wave,
+        AvatarAnimationPreset.Clap,
+        AvatarAnimationPreset.FemaleLaugh,
+        AvatarAnimationPreset.MaleLaugh,
+        AvatarAnimationPreset.Wave};
 
         /// <summary>
         /// Eight upset or surprised animations, in the same order as allSadPresets.
@@ -1296,14 +1294,14 @@ namespace BrareTro
         new AvatarAnimation(AvatarAnimationPreset.MaleSurprised)};
 
         public static Microsoft.Xna.Framework.GamerServices.AvatarAnimationPreset[] allSadPresets = {
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleAngry,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleConfused,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleCry,
-        (AvatarAnimationPreset)AvatarAnimationPreset.FemaleShocked,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleAngry,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleConfused,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleCry,
-        (AvatarAnimationPreset)AvatarAnimationPreset.MaleSurprised};
+        AvatarAnimationPreset.FemaleAngry,
+        AvatarAnimationPreset.FemaleConfused,
+        AvatarAnimationPreset.FemaleCry,
+        AvatarAnimationPreset.FemaleShocked,
+        AvatarAnimationPreset.MaleAngry,
+        AvatarAnimationPreset.MaleConfused,
+        AvatarAnimationPreset.MaleCry,
+        AvatarAnimationPreset.MaleSurprised};
 
         /// <summary>
         /// Both flags are plain values that nothing in this class reads. trialNoticeShown starts
@@ -1336,21 +1334,21 @@ namespace BrareTro
         /// every int 0 and questionTime 0.0. This differs from the static fields of the same names,
         /// such as questionTime 15.
         /// </summary>
-        public static WorldRules.GameSettingsData gameSettings;
+        public static GameSettingsData gameSettings;
         /// <summary>
         /// Created with eight slots, so each array in the table has length 8 from the start.
         /// </summary>
-        public static WorldRules.HighScoreData highScores = new WorldRules.HighScoreData(8);
+        public static HighScoreData highScores = new HighScoreData(8);
 
         /// <summary>
         /// Starts as the struct default like gameSettings: false flags, zero counts and a moveTime
         /// of 0.0, unlike the static moveTime of 15.
         /// </summary>
-        public static WorldRules.MUMGameSettingsData MUMgameSettings;
+        public static MUMGameSettingsData MUMgameSettings;
         /// <summary>
         /// Also eight slots, with names null and scores zero until something is written.
         /// </summary>
-        public static WorldRules.MUMHighScoreData MUMhighScores = new WorldRules.MUMHighScoreData(8);
+        public static MUMHighScoreData MUMhighScores = new MUMHighScoreData(8);
 
         public static bool gameActive = true;
         public static bool playMUM = true;
