@@ -109,7 +109,7 @@ namespace BrareTro
 
             WorldRules.activeQuestion = true;
             
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 WorldRules.playerResponse[i] = "";
                 WorldRules.playerResponded[i] = false;
@@ -141,7 +141,7 @@ namespace BrareTro
                     qTopic = EQQuestion.qTopic;
                     qResourceName = EQQuestion.qImage;
                     EQQuestion.orderUsed = WorldRules.questionNumber;
-                    WorldRules.lastCorrectAnswer = (string)(EQQuestion.qRightAnswer);
+                    WorldRules.lastCorrectAnswer = EQQuestion.qRightAnswer;
                     WorldRules.questionNumber++;
                     options[0] = optionAText;
                     options[1] = optionBText;
@@ -176,7 +176,7 @@ namespace BrareTro
                     qTopic = MCQuestion.qTopic;
                     qResourceName = MCQuestion.qImage;
                     MCQuestion.orderUsed = WorldRules.questionNumber;
-                    WorldRules.lastCorrectAnswer = (string)(MCQuestion.qRightAnswer);
+                    WorldRules.lastCorrectAnswer = MCQuestion.qRightAnswer;
                     WorldRules.questionNumber++;
                     options[0] = optionAText;
                     options[1] = optionBText;
@@ -200,10 +200,6 @@ namespace BrareTro
 
                     break;
                 case QuestionType.TF:
-                    int numberOfOptions = 4;
-                    int countOfQuestions = WorldRules.tfQuestion.Length / numberOfOptions;
-                    
-                    int qOffset = qRef % countOfQuestions;
                     WorldRules.currentQuestions.Sort((q1, q2) => q1.orderUsed.CompareTo(q2.orderUsed));
                     Question TFQuestion = WorldRules.currentQuestions.Find(q => q.qType == QuestionType.TF);
                     qText = TFQuestion.qText;
@@ -214,7 +210,7 @@ namespace BrareTro
                     qResourceName = TFQuestion.qImage;
                     TFQuestion.orderUsed = WorldRules.questionNumber;
                     WorldRules.questionNumber++;
-                    WorldRules.lastCorrectAnswer = (string)(TFQuestion.qRightAnswer);
+                    WorldRules.lastCorrectAnswer = TFQuestion.qRightAnswer;
                     
                     break;
                 case QuestionType.Term:
@@ -239,7 +235,7 @@ namespace BrareTro
 
                     TermQuestion.orderUsed = WorldRules.questionNumber;
                     WorldRules.questionNumber++;
-                    WorldRules.lastCorrectAnswer = (string)(TermQuestion.qRightAnswer);
+                    WorldRules.lastCorrectAnswer = TermQuestion.qRightAnswer;
 
                     break;
                 case QuestionType.Unit:
@@ -261,7 +257,7 @@ namespace BrareTro
 
                     UnitQuestion.orderUsed = WorldRules.questionNumber;
                     WorldRules.questionNumber++;
-                    WorldRules.lastCorrectAnswer = (string)(UnitQuestion.qRightAnswer);
+                    WorldRules.lastCorrectAnswer = UnitQuestion.qRightAnswer;
 
                     break;
                 case QuestionType.Calc:
@@ -282,7 +278,7 @@ namespace BrareTro
                     qResourceName = CalcQuestion.qImage;
                     CalcQuestion.orderUsed = WorldRules.questionNumber;
                     WorldRules.questionNumber++;
-                    WorldRules.lastCorrectAnswer = (string)(CalcQuestion.qRightAnswer).ToString();
+                    WorldRules.lastCorrectAnswer = CalcQuestion.qRightAnswer;
                     break;
                 default:
                     break;
@@ -369,15 +365,6 @@ namespace BrareTro
 
                     break;
             }
-
-
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-
-            float screenWidth = viewport.Width;
-            float screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
-
-
-
             base.LoadContent();
         }
 
@@ -402,7 +389,7 @@ namespace BrareTro
             {
                 case QuestionType.EQ:
 
-                    for (int c = 0; c < 4; c++)
+                    for (int c = 0; c < WorldRules.MAX_PLAYERS; c++)
                     {
                         if (input.IsNewButtonPress(Buttons.A, (PlayerIndex)c) && (!WorldRules.playerResponded[c]))
                         {
@@ -451,7 +438,7 @@ namespace BrareTro
                     break;
                 case QuestionType.MC:
 
-                    for (int c = 0; c < 4; c++)
+                    for (int c = 0; c < WorldRules.MAX_PLAYERS; c++)
                     {
                         if (input.IsNewButtonPress(Buttons.A, (PlayerIndex)c) && (!WorldRules.playerResponded[c]))
                         {
@@ -500,7 +487,7 @@ namespace BrareTro
                     break;
                 case QuestionType.TF:
 
-                    for (int c = 0; c < 4; c++)
+                    for (int c = 0; c < WorldRules.MAX_PLAYERS; c++)
                     {
                         if (input.IsNewButtonPress(Buttons.A, (PlayerIndex)c) && (!WorldRules.playerResponded[c]))
                         {
@@ -533,7 +520,7 @@ namespace BrareTro
                     break;
                 case QuestionType.Term:
 
-                    for (int c = 0; c < 4; c++)
+                    for (int c = 0; c < WorldRules.MAX_PLAYERS; c++)
                     {
                         if (input.IsNewButtonPress(Buttons.A, (PlayerIndex)c) && (!WorldRules.playerResponded[c]))
                         {
@@ -670,7 +657,7 @@ namespace BrareTro
                     break;
                 case QuestionType.Unit:
 
-                    for (int c = 0; c < 4; c++)
+                    for (int c = 0; c < WorldRules.MAX_PLAYERS; c++)
                     {
                         if (input.IsNewButtonPress(Buttons.A, (PlayerIndex)c) && (!WorldRules.playerResponded[c]))
                         {
@@ -757,7 +744,7 @@ namespace BrareTro
                     break;
                 case QuestionType.Calc:
 
-                    for (int c = 0; c < 4; c++)
+                    for (int c = 0; c < WorldRules.MAX_PLAYERS; c++)
                     {
 
                         int keypad = 5;
@@ -931,7 +918,6 @@ namespace BrareTro
             int x, int y, string AName, string BName, string CName,
             int AValue, int BValue, int CValue, string AUnits)
         {
-            System.Math.Max(font.MeasureString(BName).X, font.MeasureString(CName).X);
             int textStart = 100;
             float horiz =  320f / (font.MeasureString(AName + " = "+BName + " x " + CName).X);
             Font.DrawSFWrapped(spriteBatch, font, 350, x + 15 + 5, y, AName + " = " + BName + " x " + CName, new Color(color.R, color.G, color.B, TransitionAlpha), 0, horiz, 1, 1, 1, false, true);
@@ -954,7 +940,7 @@ namespace BrareTro
                 case "1DIV2":
 
                     Rectangle MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, 212 * TransitionAlpha / 255));
 
                     PrintBoverC(spriteBatch, BBFont, color,
                        (int)resourcePosition.X, (int)resourcePosition.Y + 50, aName, bName, cName,
@@ -964,7 +950,7 @@ namespace BrareTro
                 case "2DIV1":
 
                     MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, 212 * TransitionAlpha / 255));
 
                     PrintBoverC(spriteBatch, BBFont, color,
                         (int)resourcePosition.X, (int)resourcePosition.Y + 50, aName, cName, bName,
@@ -974,7 +960,7 @@ namespace BrareTro
                 case "1TIMES2":
 
                     MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, 212 * TransitionAlpha / 255));
 
                     PrintBtimesC(spriteBatch, BBFont, color,
                         (int)resourcePosition.X, (int)resourcePosition.Y +50, aName, bName, cName,
@@ -984,7 +970,7 @@ namespace BrareTro
                 case "2TIMES1":
 
                     MethodRecs = new Rectangle((int)resourcePosition.X, (int)resourcePosition.Y, 350, 255);
-                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
+                    spriteBatch.Draw(blankTexture, MethodRecs, new Color(28, 28, 28, 212 * TransitionAlpha / 255));
 
                     PrintBtimesC(spriteBatch, BBFont, color,
                         (int)resourcePosition.X, (int)resourcePosition.Y +50, aName, cName, bName,
@@ -1072,7 +1058,7 @@ namespace BrareTro
 
                     wrappedQ = parseText(qText, BBLrgFont, questionRect.Width);
 
-                    Vector2 qVecter = new Vector2((int)questionRect.X + 10, (int)questionRect.Y);
+                    Vector2 qVecter = new Vector2(questionRect.X + 10, questionRect.Y);
                     ScreenManager.SpriteBatch.DrawString(BBLrgFont, wrappedQ, qVecter, colorA);
 
                     float centerTextWithDrawScale = 1;
@@ -1133,7 +1119,7 @@ namespace BrareTro
 
                     wrappedQ = parseText(qText, BBLrgFont, questionRect.Width);
 
-                    qVecter = new Vector2((int)questionRect.X + 10, (int)questionRect.Y);
+                    qVecter = new Vector2(questionRect.X + 10, questionRect.Y);
                     ScreenManager.SpriteBatch.DrawString(BBLrgFont, wrappedQ, qVecter, colorA);
 
                     centerTextWithDrawScale = 0.7f;
@@ -1190,7 +1176,7 @@ namespace BrareTro
                     ScreenManager.SpriteBatch.Draw(questionBoxTexture, startPos,
                         new Color(colorW.R, colorW.G, colorW.B, TransitionAlpha));
                     
-                    qVecter = new Vector2((int)questionRect.X + 10, (int)questionRect.Y + 10);
+                    qVecter = new Vector2(questionRect.X + 10, questionRect.Y + 10);
                     Font.DrawSFWrapped(this.ScreenManager.SpriteBatch, BBLrgFont, questionRect.Width, (int)qVecter.X, (int)qVecter.Y, qText, new Color(colorW.R, colorW.G, colorW.B, TransitionAlpha), 0, 1.1f, 1.1f, 1, 1, false, true);
                     if (WorldRules.debug ||seeAnswer)
                     {
@@ -1213,7 +1199,7 @@ namespace BrareTro
                     break;
                 case QuestionType.Term:
 
-                    qVecter = new Vector2((int)questionRect.X + 10, (int)questionRect.Y + 10);
+                    qVecter = new Vector2(questionRect.X + 10, questionRect.Y + 10);
                     ScreenManager.SpriteBatch.Draw(questionBoxTexture, startPos,
                         new Color(colorW.R, colorW.G, colorW.B, TransitionAlpha));
                     Font.DrawSFWrapped(this.ScreenManager.SpriteBatch, BBLrgFont, questionRect.Width, (int)qVecter.X, (int)qVecter.Y, qText, new Color(colorW.R, colorW.G, colorW.B, TransitionAlpha), 0, 1f, 1f, 1, 1, false, true);
@@ -1238,7 +1224,7 @@ namespace BrareTro
                     }
                     break;
                 case QuestionType.Unit:
-                    qVecter = new Vector2((int)questionRect.X + 10, (int)questionRect.Y + 10);
+                    qVecter = new Vector2(questionRect.X + 10, questionRect.Y + 10);
                     ScreenManager.SpriteBatch.Draw(questionBoxTexture, startPos,
                         new Color(colorW.R, colorW.G, colorW.B, TransitionAlpha));
                     Font.DrawSFWrapped(this.ScreenManager.SpriteBatch, BBLrgFont, questionRect.Width, (int)qVecter.X, (int)qVecter.Y, qText, new Color(colorW.R, colorW.G, colorW.B, TransitionAlpha), 0, 1f, 1f, 1, 1, false, true);
@@ -1266,7 +1252,7 @@ namespace BrareTro
                     break;
                 case QuestionType.Calc:
 
-                    qVecter = new Vector2((int)questionRect.X + 10, (int)questionRect.Y + 10);
+                    qVecter = new Vector2(questionRect.X + 10, questionRect.Y + 10);
                     ScreenManager.SpriteBatch.Draw(resourceTexture, resourcePosition,
                         new Color(colorW.R, colorW.G, colorW.B, TransitionAlpha));
                     if (seeMethod)
@@ -1294,7 +1280,7 @@ namespace BrareTro
                     if (seeAnswer)
                     {
                         Rectangle dispAnwser = new Rectangle((int)optionAPosition.X, (int)optionAPosition.Y, 330, 60);
-                        ScreenManager.SpriteBatch.Draw(blankTexture, dispAnwser, new Color(28, 28, 28, (int)(212 * TransitionAlpha / 255)));
+                        ScreenManager.SpriteBatch.Draw(blankTexture, dispAnwser, new Color(28, 28, 28, 212 * TransitionAlpha / 255));
                         Font.DrawSFWrapped(this.ScreenManager.SpriteBatch, BBFont, questionRect.Width, (int)optionAPosition.X, (int)optionAPosition.Y, (numericAnswer) + " " + correctUnit, new Color(colorY.R, colorY.G, colorY.B, TransitionAlpha), 0, 1.6f, 1.6f, 2, 2, false, true);
                     }
                             
@@ -1307,7 +1293,7 @@ namespace BrareTro
             viewport.Width = 300;
             viewport.Height = 300;
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 viewport.X = (int)startPos.X - 150 + (i % 2) * 850;
                 viewport.Y = (int)startPos.Y + (i / 2) * 250;
@@ -1316,7 +1302,7 @@ namespace BrareTro
                 if (WorldRules.playerResponded[i] && !answeringCompleted && !timeOver)
                 {
 
-                    WorldRules.avatarRenderer[i].View = WorldRules.avatarRenderer[i].View = Matrix.CreateLookAt(
+                    WorldRules.avatarRenderer[i].View = Matrix.CreateLookAt(
                         new Vector3(0.0f, 1.0f, -3.0f), new Vector3(0f, 1.0f, 0), Vector3.Up);
                     WorldRules.avatarRenderer[i].Projection = Matrix.CreatePerspectiveFieldOfView
                         (MathHelper.PiOver4, viewport.AspectRatio, 0.01f, 40f);

@@ -78,7 +78,7 @@ namespace BrareTro
 
             //Determines each player's score and emotive animation
             WorldRules.activeMarking = true;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 if (WorldRules.playerResponse[i] == WorldRules.lastCorrectAnswer)
                 {
@@ -175,7 +175,7 @@ namespace BrareTro
 
                 //Rule 1: Add question score to main score
 
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
                 {
                     WorldRules.playerScore[i] = WorldRules.playerScore[i] + WorldRules.playerQuestionScore[i];
                     if (WorldRules.playerQuestionScore[i] > 0)
@@ -196,7 +196,7 @@ namespace BrareTro
                     WorldRules.playerGrade[i] = WorldRules.GetGrade(WorldRules.playerTotalMarks[i], WorldRules.questionNumber);
                 }
 
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
                 {
                     WorldRules.avatarAnimation[i] = new AvatarAnimation(WorldRules.allIdlePresets[(RandomNumber + i) % WorldRules.allIdlePresets.Length]);
                 }
@@ -295,7 +295,7 @@ namespace BrareTro
                         AudioManager.PlayCue("powerUpTouch");
                         playerAudioFired[i] = true;
                     }
-                    Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.cat_tiles, titleOffsets[1], answerOffsets[i], String.Format("{0:#####0}", "012345678TFKCZ".Substring(7, 1)), Color.White, 0, 0.61f, 20, 3, false, false, 0);
+                    Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.cat_tiles, titleOffsets[1], answerOffsets[i], String.Format("{0:#####0}", Font.QTYPES.Substring(7, 1)), Color.White, 0, 0.61f, 20, 3, false, false, 0);
                 }
                 else
                 {
@@ -311,7 +311,7 @@ namespace BrareTro
                             playerAudioFired[i] = true;
                         }
 
-                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.cat_tiles, titleOffsets[1], answerOffsets[i], String.Format("{0:#####0}", "012345678TFKCZ".Substring(8, 1)), Color.White, 0, 0.61f, 20, 3, false, false, 0);
+                        Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.cat_tiles, titleOffsets[1], answerOffsets[i], String.Format("{0:#####0}", Font.QTYPES.Substring(8, 1)), Color.White, 0, 0.61f, 20, 3, false, false, 0);
                     }
                 }
 
@@ -354,7 +354,7 @@ namespace BrareTro
                 ScreenManager.GraphicsDevice.Viewport = avatarViewport;
                 if (WorldRules.alivePlayer[i] == true && timeOver == false)
                 {
-                    WorldRules.avatarRenderer[i].View = WorldRules.avatarRenderer[i].View = Matrix.CreateLookAt(
+                    WorldRules.avatarRenderer[i].View = Matrix.CreateLookAt(
                         new Vector3(0, 1, -2), 
                         new Vector3(0, 2, 10), 
                         new Vector3(0, 1, 0));
