@@ -106,7 +106,7 @@ namespace BrareTro
             WorldRules.blankTexture = ScreenManager.Content.Load<Texture2D>(@"Textures/blank");
             
             WorldRules.boardTexture = ScreenManager.Content.Load<Texture2D>(@"Textures/Screens/GameScreen2");
-            for (int p = 0; p < 4; p++)
+            for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
             {
                 if (SignedInGamer.SignedInGamers[(PlayerIndex)p] != null)
                 {
@@ -130,9 +130,6 @@ namespace BrareTro
             bloomComponent.Initialize();
             bloomComponent.Visible = false;
 
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            int screenWidth = viewport.Width;
-            int screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
             // Create the internal board
             board = new GameBoard(ScreenManager.Game);
             board.NewGame();
@@ -179,7 +176,7 @@ namespace BrareTro
             totalAlivePlayers = 0;
             totalActivePlayers = 0;
 
-            for (int p = 0; p < 4; p++)
+            for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
             {
                 if (WorldRules.alivePlayer[p])
                     totalAlivePlayers++;
@@ -196,7 +193,7 @@ namespace BrareTro
                 base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
                 totalReadyPlayers = 0;
               
-                for (int p = 0; p < 4; p++)
+                for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
                 {
                     WorldRules.alivePlayer[p] = WorldRules.activePlayer[p];
                     if (board.input.JoinGame((PlayerIndex)p))
@@ -234,7 +231,7 @@ namespace BrareTro
                 {
 
                     WorldRules.allowNewPlayers = false;
-                    for (int p = 0; p < 4; p++)
+                    for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
                     {
                         if (WorldRules.activePlayer[p])
                         {
@@ -302,7 +299,7 @@ namespace BrareTro
                 {
                     if (WorldRules.killGameplayScreen)
                     {
-                        killGameplayScreen2();
+                        RemoveGameplayScreen();
 
 
 
@@ -364,17 +361,17 @@ namespace BrareTro
         {
             this.ScreenManager.RemoveScreen(this);
 
-            killGameplayScreen();
+            LoadMainMenuScreen();
 
         }
         /// <summary>
-        /// Used to kill the gameplay screen and add the MainMenu
+        /// Adds the MainMenu once the gameplay screen is removed
         /// </summary>
-        private void killGameplayScreen()
+        private void LoadMainMenuScreen()
         {
             ScreenManager.AddScreen(new MainMenuScreenMUM());
         }
-        private void killGameplayScreen2()
+        private void RemoveGameplayScreen()
         {
             ScreenManager.RemoveScreen(this);
         }
@@ -388,9 +385,6 @@ namespace BrareTro
         public override void Draw(GameTime gameTime)
         {
             #region "variables"
-            TimeSpan timeSpentInqScore = gameTime.ElapsedGameTime;
-
-            double secondsInScore = timeSpentInqScore.TotalSeconds;
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
 
             Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
@@ -433,7 +427,7 @@ namespace BrareTro
                    {
                     // everyone has not joined yet - no game yet skip player scores
 
-                     for (int p = 0; p < 4; p++)
+                     for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
                          {
                              imageOrigin.Y = board.ScoreY[p];
                              imageOrigin.X = board.ScoreX[p];
@@ -467,7 +461,7 @@ namespace BrareTro
             viewport.Width = 200;
             viewport.Height= 200; 
            
-            for (int p = 0; p < 4; p++)
+            for (int p = 0; p < WorldRules.MAX_PLAYERS; p++)
             {
                 viewport.X = HangmanX[p];
                 if(HangmanX[p]<500)
@@ -484,7 +478,7 @@ namespace BrareTro
                 if (WorldRules.alivePlayer[p] && (!WorldRules.activeQuestion && !WorldRules.activeMarking))
                 {
                     
-                    WorldRules.avatarRenderer[p].View = WorldRules.avatarRenderer[p].View=Matrix.CreateLookAt(new Vector3(0, 1, -2), new Vector3(0, 2, 10), new Vector3(0, 1, 0));
+                    WorldRules.avatarRenderer[p].View = Matrix.CreateLookAt(new Vector3(0, 1, -2), new Vector3(0, 2, 10), new Vector3(0, 1, 0));
                     
                     WorldRules.avatarRenderer[p].Projection = Matrix.CreatePerspectiveFieldOfView(MathHelper.ToRadians(45), viewport.AspectRatio, 0.01f, 40.0f);
                     WorldRules.avatarRenderer[p].Draw(WorldRules.avatarAnimation[p].BoneTransforms, WorldRules.avatarAnimation[p].Expression);
@@ -514,9 +508,6 @@ namespace BrareTro
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 330, String.Format("{0:#####0}", "ALIVE  " + totalAlivePlayers), new Color((byte)255, (byte)255, (byte)255, (byte)250), -10, 5, 2, true, true);
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 350, String.Format("{0:#####0}", "ACTIVE " + totalActivePlayers), new Color((byte)255, (byte)255, (byte)255, (byte)250), -10, 5, 2, true, true);
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 370, String.Format("{0:#####0}", "READY  " + totalReadyPlayers), new Color((byte)255, (byte)255, (byte)255, (byte)250), -10, 5, 2, true, true);
-
-                List<Question> allChoice = WorldRules.allQuestions.FindAll(
-                   delegate(Question q) { return q.qType == QuestionType.MC; });
 
                 Font.Draw(ScreenManager.SpriteBatch, FontStyle.Font01, 1050, 390, String.Format("{0:#####0}", "TQns " + WorldRules.allQuestions.Count), new Color((byte)255, (byte)255, (byte)255, (byte)250), -10, 5, 2, true, true);
 
