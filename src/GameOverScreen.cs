@@ -101,13 +101,12 @@ namespace BrareTro
             message = "";
             winnerIndex = -1;
             winnerCount = 0;
-            Color tmpColor = Color.White;
             // The cue is kept in WorldRules so that each menu handler can stop it before leaving.
             WorldRules.gameOverMusic = AudioManager.GetCue("EndTheme01");
             WorldRules.gameOverMusic.Play();
             //Determine who won the round based on the score. if there
             //is a draw, set message accordingly
-            for (int x = 0; x < 4; x++)
+            for (int x = 0; x < WorldRules.MAX_PLAYERS; x++)
             {
                 // Update the totals for runnning scores
                 WorldRules.playerTotalScore[x] += WorldRules.playerScore[x];
@@ -147,14 +146,9 @@ namespace BrareTro
                     msgColor = WorldRules.colorOfPlayer[winnerIndex];
                 }
             }
-            double time = gameTime.TotalGameTime.TotalSeconds;
-            float pulsate = (float)Math.Sin(time * 6) + 1;
-            float scale = 0.6f;
-            scale += pulsate * 0.03f;
-
             // Counts active players, so a lone player gets no "won the Game" text.
             playerCount = 0;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 if (WorldRules.activePlayer[i])
                 {
@@ -215,7 +209,7 @@ namespace BrareTro
                 msgColor2 = Color.White;
                 //Determine who won the round based on the score. if there
                 //is a draw, set message accordingly
-                for (int x = 0; x < 4; x++)
+                for (int x = 0; x < WorldRules.MAX_PLAYERS; x++)
                 {
                     if (winningScore == WorldRules.playerTotalScore[x])
                     {
@@ -365,7 +359,7 @@ namespace BrareTro
             ScreenManager.AddScreen(new LocalGameplayScreen());
             WorldRules.questionNumber = 0;
             //Reset scores
-            for (int x = 0; x < 4; x++)
+            for (int x = 0; x < WorldRules.MAX_PLAYERS; x++)
             {
                 // Resets every slot, used or not: lives back to 9, all scores and marks to zero,
                 // everyone alive and not ready.
@@ -424,7 +418,7 @@ namespace BrareTro
         {
             // Sets the menu offset every frame so the menu sits below the score rows.
             menuYOffset = 260;
-            for (int x = 0; x < 4; x++)
+            for (int x = 0; x < WorldRules.MAX_PLAYERS; x++)
             {
                 // Only avatars whose renderer has finished loading are animated, which keeps their
                 // poses moving while this screen is shown.
@@ -446,13 +440,13 @@ namespace BrareTro
 
             // Calculate the width and height of the popup
             Viewport vp = ScreenManager.GraphicsDevice.Viewport;
-            // Despite its name, this holds the full viewport size; halving it gives the centre.
-            Vector2 center = new Vector2(vp.Width, vp.Height);
+            // Halving the viewport size gives the centre.
+            Vector2 viewportSize = new Vector2(vp.Width, vp.Height);
 
             // Determine the location of the title texture
             Vector2 titlePosition = new Vector2(
-                (center.X - titleTexture.Width) / 2,
-                (center.Y) * 0.07f);
+                (viewportSize.X - titleTexture.Width) / 2,
+                (viewportSize.Y) * 0.07f);
 
             // Slides the title up during transitions by the square of TransitionPosition. At 720
             // high the title rests at Y 50.4; at halfway it moves up by 0.25 × 50.4 = 12.6 to
@@ -482,12 +476,12 @@ namespace BrareTro
             // draw game over text
             ScreenManager.SpriteBatch.Draw(titleTexture, titlePosition,new Color(color.R, color.G, color.B, TransitionAlpha));
             // Draw message
-            Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.RoundsFont, (int)(center.X / 2f), (int)(messagePosition.Y), message.ToUpper(), new Color(msgColor.R, msgColor.G, msgColor.B, TransitionAlpha), -30, pulsate, 5, 2, false, true, 1);
+            Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.RoundsFont, (int)(viewportSize.X / 2f), (int)(messagePosition.Y), message.ToUpper(), new Color(msgColor.R, msgColor.G, msgColor.B, TransitionAlpha), -30, pulsate, 5, 2, false, true, 1);
             // The match result line shows only after the final round, 60 pixels under the round
             // result and slightly larger.
             if (WorldRules.remainingRounds == 0)
             {
-                Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.RoundsFont, (int)(center.X / 2f), (int)messagePosition.Y + 60, message2.ToUpper(), new Color(msgColor2.R, msgColor2.G, msgColor2.B, TransitionAlpha), -30, pulsate * 1.2f, 5, 2, false, true, 1);
+                Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.RoundsFont, (int)(viewportSize.X / 2f), (int)messagePosition.Y + 60, message2.ToUpper(), new Color(msgColor2.R, msgColor2.G, msgColor2.B, TransitionAlpha), -30, pulsate * 1.2f, 5, 2, false, true, 1);
 
             }
             //Draw fullgame purchase details if in trial
@@ -502,29 +496,29 @@ namespace BrareTro
             }
 
             // Draw score for this round
-            Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, (int)(center.X * 1 / 7), (int)(messagePosition.Y - 90), "This Round:".ToUpper(), new Color(color.R, color.G, color.B, TransitionAlpha), -30, pulsate * 2, 5, 2, false, false, 1);
+            Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, (int)(viewportSize.X * 1 / 7), (int)(messagePosition.Y - 90), "This Round:".ToUpper(), new Color(color.R, color.G, color.B, TransitionAlpha), -30, pulsate * 2, 5, 2, false, false, 1);
             // Draw final scores
-            Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, (int)(center.X * 1 / 7), (int)(messagePosition.Y - 50), "Totals:".ToUpper(), new Color(color.R, color.G, color.B, TransitionAlpha), -30, pulsate * 2.5f, 5, 2, false, false, 1);
+            Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, (int)(viewportSize.X * 1 / 7), (int)(messagePosition.Y - 50), "Totals:".ToUpper(), new Color(color.R, color.G, color.B, TransitionAlpha), -30, pulsate * 2.5f, 5, 2, false, false, 1);
 
             // Draw scores of each player
             int[] av_x = new int[4];
-            for (int x = 0; x < 4; x++)
+            for (int x = 0; x < WorldRules.MAX_PLAYERS; x++)
             {
                 if (WorldRules.activePlayer[x])
                 {
                     // Column positions step by a seventh of the width, starting at the second
                     // seventh for player 1. At 1280 wide, a seventh truncates to 182, giving 364,
                     // 546, 728 and 910. Inactive slots keep 0.
-                    av_x[x] = (int)(center.X * 1 / 7) * (x + 2);
+                    av_x[x] = (int)(viewportSize.X * 1 / 7) * (x + 2);
                     // Draw players grade
                     Color playerColor = WorldRules.colorOfPlayer[x];
                     Color tmpColor = Color.White;
                     // Grades are always drawn in white, while the scores below use each player's
                     // colour.
-                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.grade_Tiles, (int)av_x[x], (int)(messagePosition.Y - 190), WorldRules.playerGrade[x].ToString(), new Color(tmpColor.R, tmpColor.G, tmpColor.B, TransitionAlpha), -30, pulsate * 2, 5, 2, false, false, 1);
-                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, (int)av_x[x], (int)(messagePosition.Y - 90), "" + WorldRules.playerScore[x], new Color(playerColor.R, playerColor.G, playerColor.B, TransitionAlpha), -30, pulsate * 2, 5, 2, false, false, 1);
+                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.grade_Tiles, av_x[x], (int)(messagePosition.Y - 190), WorldRules.playerGrade[x].ToString(), new Color(tmpColor.R, tmpColor.G, tmpColor.B, TransitionAlpha), -30, pulsate * 2, 5, 2, false, false, 1);
+                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, av_x[x], (int)(messagePosition.Y - 90), "" + WorldRules.playerScore[x], new Color(playerColor.R, playerColor.G, playerColor.B, TransitionAlpha), -30, pulsate * 2, 5, 2, false, false, 1);
                     //Draw total score
-                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, (int)av_x[x], (int)(messagePosition.Y - 50), "" + WorldRules.playerTotalScore[x], new Color(playerColor.R, playerColor.G, playerColor.B, TransitionAlpha), -30, pulsate * 2.5f, 5, 2, false, false, 1);
+                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.Font01, av_x[x], (int)(messagePosition.Y - 50), "" + WorldRules.playerTotalScore[x], new Color(playerColor.R, playerColor.G, playerColor.B, TransitionAlpha), -30, pulsate * 2.5f, 5, 2, false, false, 1);
                 }
              }
             // The batch is ended before the menu draws, since the menu's Draw is given only the
@@ -538,7 +532,7 @@ namespace BrareTro
             // that it lines up over the player's score column.
             vp.Width = 400;
             vp.Height = 400;
-            for (int x = 0; x < 4; x++)
+            for (int x = 0; x < WorldRules.MAX_PLAYERS; x++)
             {
                 vp.X = av_x[x] - 110;
                 vp.Y = (int)(messagePosition.Y - 390);
@@ -546,7 +540,7 @@ namespace BrareTro
                 if (WorldRules.activePlayer[x] && WorldRules.remainingRounds == 0)
                 {
                     ScreenManager.GraphicsDevice.Viewport = vp;
-                    WorldRules.avatarRenderer[x].View = WorldRules.avatarRenderer[x].View =
+                    WorldRules.avatarRenderer[x].View =
                         Matrix.CreateLookAt(
                         new Vector3(0, 1, -3),
                         new Vector3(0f, 1, 0),

@@ -120,7 +120,7 @@ namespace BrareTro
             Random rand = new Random();
             RandomNumber = rand.Next(0, 20);
 
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
             {
                 WorldRules.playerTotalScore[i] += WorldRules.playerScore[i];
             }
@@ -128,7 +128,7 @@ namespace BrareTro
             timer.Start(4.0f);
             timer1.Start(2.0f);
             timer2.Start(6.0f);
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
             {
                 if (WorldRules.playerResponse[i] == WorldRules.lastCorrectAnswer)
                 {
@@ -202,11 +202,6 @@ namespace BrareTro
             // ends.
             currentTitleTexture = titleTexture0;
 
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-
-            float screenWidth = viewport.Width;
-            float screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
-
             base.LoadContent();
         }
 
@@ -219,7 +214,7 @@ namespace BrareTro
         {
             // Any of the four controllers may answer, but only in the last phase; the flag makes
             // the first press final.
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
             {
                 if (input.IsNewButtonPress(Buttons.Y, (PlayerIndex)i) && 
                     !playerResponded && time2Over)
@@ -259,7 +254,7 @@ namespace BrareTro
                     }
                 // After the first phase, grades are recomputed from total marks and question count
                 // on every pass, except in playMUM mode, where they are left as they are.
-                for (int i = 0; i < 4; ++i)
+                for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
                 {
                     if (!WorldRules.playMUM)
                     {
@@ -289,7 +284,7 @@ namespace BrareTro
                 else
                 {
                     time2Over = true;
-                    for (int i = 0; i < 4; ++i)
+                    for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
                     {
                         if (!WorldRules.playMUM)
                         {
@@ -332,7 +327,7 @@ namespace BrareTro
             WorldRules.remainingRounds = WorldRules.rounds;
             ScreenManager.AddScreen(new LocalGameplayScreen());
             WorldRules.questionNumber = 0;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 WorldRules.hangmanLife[i] = 9;
                 WorldRules.playerScore[i] = 0;
@@ -365,7 +360,7 @@ namespace BrareTro
         /// </summary>
         protected void Play()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; i++)
             {
                 WorldRules.avatarAnimation[i] = new AvatarAnimation(WorldRules.allIdlePresets[(RandomNumber + i) % WorldRules.allIdlePresets.Length]);
             }
@@ -492,9 +487,9 @@ namespace BrareTro
 
             columnX[0] = (int)avatarsPosition0.X;
 
-            columnX[1] = (int)columnX[0] + 315;
-            columnX[2] = (int)columnX[0] + 430;
-            columnX[3] = (int)columnX[0] + 545;
+            columnX[1] = columnX[0] + 315;
+            columnX[2] = columnX[0] + 430;
+            columnX[3] = columnX[0] + 545;
 
             columnLevel[0] = (int)avatarsPosition0.Y;
             columnLevel[1] = (int)avatarsPosition1.Y;
@@ -532,7 +527,7 @@ namespace BrareTro
             ScreenManager.SpriteBatch.Draw(columnTopTexture,
                 new Rectangle(200, columnBaseY, 910, 20),
                 Color.White);
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
             {
                 // Signed-in players show their gamertag and others a Player N label, so the name
                 // is never empty when it is scaled below.
@@ -591,7 +586,7 @@ namespace BrareTro
             // Runs every frame, but playerAudioFired and, after the pause, playerAudioFired2 let
             // each player react only once in each. Leaders get a 50% chance of a cheer plus a happy
             // animation; everyone else gets a 50% chance of a groan plus a sad one.
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
             {
                 if (WorldRules.playerScore[i] == winningScore 
                     && WorldRules.activePlayer[i])
@@ -661,7 +656,7 @@ namespace BrareTro
             viewport.Width = 250;
             viewport.Height = 250;
 
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < WorldRules.MAX_PLAYERS; ++i)
             {
                 viewport.X = 250 + 220 * i;
                 viewport.Y = columnBaseY - columnHeight[i] - 270;
@@ -675,7 +670,7 @@ namespace BrareTro
                         WorldRules.avatarAnimation[i].Update(gameTime.ElapsedGameTime, true);
                     // Every avatar uses the same camera: placed at (0, 1, -2), looking toward (0,
                     // 0, 8), with a 45-degree field of view over the square viewport.
-                    WorldRules.avatarRenderer[i].View = WorldRules.avatarRenderer[i].View = Matrix.CreateLookAt(
+                    WorldRules.avatarRenderer[i].View = Matrix.CreateLookAt(
                            new Vector3(0.0f, 1.0f, -2), new Vector3(0.0f, 0.0f, 8), new Vector3(0.0f, 1.0f, 0.0f));
 
                     WorldRules.avatarRenderer[i].Projection = Matrix.CreatePerspectiveFieldOfView(
