@@ -302,7 +302,7 @@ namespace BrareTro
             // pixels tall. Its width is 700 minus PercentComplete times 700: at 0.25 complete it
             // is 525 pixels, and it reaches zero as completion reaches 1.
             Rectangle saveIndicatorBackground = new Rectangle((int)(cPos.X + 45),
-                (int)(cPos.Y + 24), (barWidth - (int)(timer.PercentComplete * (float)barWidth)), 300);
+                (int)(cPos.Y + 24), (barWidth - (int)(timer.PercentComplete * barWidth)), 300);
             
             // The bar is drawn before the panel texture, so within this single batch the panel is
             // painted over it. The bar's colour reports the save state set in Update.
@@ -342,7 +342,7 @@ namespace BrareTro
                     // and fades with the screen's transition alpha.
                     int temp = WorldRules.GetGrade(WorldRules.highScores.TotalCorrect[j], WorldRules.highScores.TotalQuestions[j]);
 
-                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.grade_Tiles, (350), (296 + j * (int)lettersDistance), temp.ToString(), new Color(playerNameColor.R, playerNameColor.G, playerNameColor.B, TransitionAlpha), -30, 0.28f, 5, 2, false, false, 1);
+                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.grade_Tiles, (350), (296 + j * lettersDistance), temp.ToString(), new Color(playerNameColor.R, playerNameColor.G, playerNameColor.B, TransitionAlpha), -30, 0.28f, 5, 2, false, false, 1);
                 }
             }
 
@@ -433,17 +433,17 @@ namespace BrareTro
             // The struct is declared without new, so C# requires every field to be assigned below
             // before it can be serialized. A field added to GameSettingsData must also be assigned
             // here, or the code will not compile.
-            GameSettingsData gameSettingsData1;
+            GameSettingsData gameSettingsData;
 
-            gameSettingsData1.faceDown = WorldRules.faceDown;
-            gameSettingsData1.navAssist = WorldRules.navAssist;
-            gameSettingsData1.letterMatching = WorldRules.letterMatching;
-            gameSettingsData1.reviseMode = WorldRules.reviseMode;
-            gameSettingsData1.currentGameType = WorldRules.currentGameType;
+            gameSettingsData.faceDown = WorldRules.faceDown;
+            gameSettingsData.navAssist = WorldRules.navAssist;
+            gameSettingsData.letterMatching = WorldRules.letterMatching;
+            gameSettingsData.reviseMode = WorldRules.reviseMode;
+            gameSettingsData.currentGameType = WorldRules.currentGameType;
 
-            gameSettingsData1.rounds = WorldRules.rounds;
-            gameSettingsData1.roundOneQuestions = WorldRules.roundOneQuestions;
-            gameSettingsData1.questionTime = WorldRules.questionTime;
+            gameSettingsData.rounds = WorldRules.rounds;
+            gameSettingsData.roundOneQuestions = WorldRules.roundOneQuestions;
+            gameSettingsData.questionTime = WorldRules.questionTime;
 
             // Open a storage container.
             StorageContainer container = device.OpenContainer("BrareTro");
@@ -456,7 +456,7 @@ namespace BrareTro
             // FileMode.Create above truncates any existing file, so each save replaces the
             // settings completely.
             XmlSerializer serializer = new XmlSerializer(typeof(GameSettingsData));
-            serializer.Serialize(stream, gameSettingsData1);
+            serializer.Serialize(stream, gameSettingsData);
 
             stream.Close();
             container.Dispose();
@@ -639,11 +639,11 @@ namespace BrareTro
             // Open a storage container.
             StorageContainer container = device.OpenContainer("BrareTro");
 
-            var ap = Directory.GetFiles(container.Path);
+            var files = Directory.GetFiles(container.Path);
 
-            foreach (string s in ap)
+            foreach (string file in files)
             {
-                Console.WriteLine(s);
+                Console.WriteLine(file);
             }
 
             // Dispose the container, to commit changes.

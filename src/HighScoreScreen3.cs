@@ -247,7 +247,7 @@ namespace BrareTro
         {
         }
 
-        #region MyRegion
+        #region Player Result
 
         string myName;
         int myCorrectAnswers;
@@ -310,8 +310,7 @@ namespace BrareTro
             // it is 700 - 210 = 490 pixels wide.
             Rectangle progressBar = new Rectangle((int)backgroundPosition.X + 45, (int)backgroundPosition.Y + 24, progressBarWidth - (int)(timer.PercentComplete * progressBarWidth), 300);
             ScreenManager.SpriteBatch.Draw(this.blankTexture, progressBar, saveColor);
-            Color white1 = Color.White;
-            ScreenManager.SpriteBatch.Draw(questionBoxTexture, backgroundPosition, new Color(white.R, white.G, white.B, TransitionAlpha));
+                        ScreenManager.SpriteBatch.Draw(questionBoxTexture, backgroundPosition, new Color(white.R, white.G, white.B, TransitionAlpha));
 
             // Rows are drawn straight from the shared table, so the board shows the loaded and
             // inserted entries as soon as Update changes them.
@@ -356,8 +355,8 @@ namespace BrareTro
                     // columns.
                     int grade = WorldRules.GetGrade(WorldRules.highScores.TotalCorrect[i], WorldRules.highScores.TotalQuestions[i]);
 
-                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.grade_Tiles, (int)(350), (int)(225 + 4 + i * boardSpacing), grade.ToString(),
-                          new Color(white1.R, white1.G, white1.B, TransitionAlpha), -30,
+                    Font.DrawScaled(ScreenManager.SpriteBatch, FontStyle.grade_Tiles, 350, 225 + 4 + i * boardSpacing, grade.ToString(),
+                          new Color(white.R, white.G, white.B, TransitionAlpha), -30,
                                     0.54f, 5, 2, thisFlash, false, 1);
                 }
             }
