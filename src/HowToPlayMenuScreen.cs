@@ -75,10 +75,6 @@ namespace BrareTro
 
             BBFont = ScreenManager.Content.Load<SpriteFont>("Fonts/KootenaySmallFont");
 
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            int screenWidth = viewport.Width;
-            int screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
-
             base.LoadContent();
         }
 
@@ -273,7 +269,7 @@ namespace BrareTro
                                            1, 1,  // Shadow Size, depth 
                                            false, true);
                           Font.DrawScaledUncorrected(ScreenManager.SpriteBatch, FontStyle.cat_tiles, 750, 180, string.Format("{0:###,##0}", iconString),
-                             Color.White, 00, iconScale, 4, 2, true, true, 1);
+                             Color.White, 0, iconScale, 4, 2, true, true, 1);
 
 
                           iconIndex = pageNumber; 
@@ -301,13 +297,11 @@ namespace BrareTro
                               if (WorldRules.iconHangmanValue[iconIndex] < 0)
                               {
                                   hangmanValueColor = Color.OrangeRed;
-                                  int j = WorldRules.iconHangmanValue[iconIndex];
 
                               }
                                else
                               {
                                   hangmanValueColor = Color.Lime;
-                                  int j = WorldRules.iconHangmanValue[iconIndex];
                                  
                               }
                              

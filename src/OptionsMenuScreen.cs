@@ -212,7 +212,7 @@ namespace BrareTro
             if (!coveredByOtherScreen)
                 BackgroundScreen.currentBGScreen = BackgroundScreen.BGScreen.options;
 
-            bool hasLiveLicense = false;
+            bool isSignedInToLive = false;
 
             if (SignedInGamer.SignedInGamers.Count > 0)
             {
@@ -220,12 +220,12 @@ namespace BrareTro
                 {
                     if (gamer.IsSignedInToLive)
                     {
-                        hasLiveLicense = true;
+                        isSignedInToLive = true;
                         break;
                     }
                 }
 
-                State = hasLiveLicense ? OptionsMenuState.SignedInLive
+                State = isSignedInToLive ? OptionsMenuState.SignedInLive
                                         : OptionsMenuState.SignedInLocal;
             }
             else
@@ -251,7 +251,7 @@ namespace BrareTro
 
                     break;
                 case 1:
-                    ThemesONOff();
+                    FaceDownONOff();
                     MenuEntries[1] = "Cards Face Up?: " + (faceDown ? "Yes" : "No");
                     break;
                 case 2:
@@ -286,7 +286,7 @@ namespace BrareTro
         {
             currentGameType = (currentGameType + 1) % gameTypes.Length;
         }
-        void ThemesONOff()
+        void FaceDownONOff()
         {
             faceDown = !faceDown;
         }
@@ -342,26 +342,26 @@ namespace BrareTro
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
             Vector2 titlePosition = new Vector2(viewportSize.X / 2, viewportSize.Y * 0.12f);
-            float v = (float)Math.Pow(TransitionPosition, 2);
+            float transitionOffset = (float)Math.Pow(TransitionPosition, 2);
 
             if (this.ScreenState == ScreenState.TransitionOn)
-                titlePosition.Y += v * 256;
+                titlePosition.Y += transitionOffset * 256;
             else
-                titlePosition.Y += v * 512;
+                titlePosition.Y += transitionOffset * 512;
 
             //place title and tag line
-            Vector2 birdPosition = new Vector2((viewportSize.X - titleTexture.Width) / 2, viewportSize.Y * 0.115f);
-            Vector2 meetPosition = new Vector2((viewportSize.X - tagLineTexture.Width) / 2, viewportSize.Y * 0.76f);
-            birdPosition.Y -= v * 256;
-            meetPosition.Y += v * 256;
+            Vector2 titleTexturePosition = new Vector2((viewportSize.X - titleTexture.Width) / 2, viewportSize.Y * 0.115f);
+            Vector2 tagLineTexturePosition = new Vector2((viewportSize.X - tagLineTexture.Width) / 2, viewportSize.Y * 0.76f);
+            titleTexturePosition.Y -= transitionOffset * 256;
+            tagLineTexturePosition.Y += transitionOffset * 256;
 
             // Color used to tint image text when fading the screen in our out
             Color tintColor = Color.White;
 
             //draw
             this.ScreenManager.SpriteBatch.Begin();
-            this.ScreenManager.SpriteBatch.Draw(titleTexture, birdPosition, new Color(tintColor.R, tintColor.G, tintColor.B, TransitionAlpha));
-            this.ScreenManager.SpriteBatch.Draw(tagLineTexture, meetPosition, new Color(tintColor.R, tintColor.G, tintColor.B, TransitionAlpha));
+            this.ScreenManager.SpriteBatch.Draw(titleTexture, titleTexturePosition, new Color(tintColor.R, tintColor.G, tintColor.B, TransitionAlpha));
+            this.ScreenManager.SpriteBatch.Draw(tagLineTexture, tagLineTexturePosition, new Color(tintColor.R, tintColor.G, tintColor.B, TransitionAlpha));
             this.ScreenManager.SpriteBatch.End();
             base.Draw(gameTime);
         }

@@ -94,9 +94,6 @@ namespace BrareTro
             titleTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/options_title");
             tagLineTexture = ScreenManager.Game.Content.Load<Texture2D>("Textures/Headers/meet_ur_match_title");
         
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            float screenWidth = viewport.Width;
-            float screenHeight = ScreenManager.GraphicsDevice.Viewport.Height;
             base.LoadContent();
         }
 
@@ -198,7 +195,7 @@ namespace BrareTro
 
             }
            
-            bool liveInSignedIn = false;
+            bool isSignedInToLive = false;
             // One gamer signed in to Live is enough for SignedInLive. Signed-in gamers with none
             // on Live give SignedInLocal. Any change in this state rebuilds the entries.
             if (SignedInGamer.SignedInGamers.Count > 0)
@@ -207,12 +204,12 @@ namespace BrareTro
                 {
                     if (gamer.IsSignedInToLive)
                     {
-                        liveInSignedIn = true;
+                        isSignedInToLive = true;
                         break;
                     }
                 }
 
-                State = (liveInSignedIn) ? OptionsMenuState.SignedInLive : OptionsMenuState.SignedInLocal;
+                State = isSignedInToLive ? OptionsMenuState.SignedInLive : OptionsMenuState.SignedInLocal;
             }
             else
             {
@@ -234,8 +231,7 @@ namespace BrareTro
             // Each case toggles one static flag and rewrites only its own label. For example,
             // choosing entry 0 while densityTopic is true makes it false and sets the label to
             // "Density: No".
-            int selection = entryIndex;
-            switch (selection)
+            switch (entryIndex)
             {
                     
                 case 0:
@@ -373,7 +369,7 @@ namespace BrareTro
         {
             // Center the title text.
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            Vector2 viewportSize = new Vector2((float)viewport.Width, (float)viewport.Height);
+            Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
            Vector2 titlePosition = new Vector2(viewportSize.X/2, viewportSize.Y*.12f);
             // Squaring TransitionPosition eases the slide. At 0.5 the offset is 0.25, which moves
             // the title texture up 64 pixels and the tag line down 64.
