@@ -42,7 +42,7 @@ namespace BrareTro
             MineProjectile mine = new MineProjectile(owner, direction);
             // The mine is initialized and added to the ship's list before its position is set.
             mine.Initialize();
-            // The mine's spawn position is set on the line below. For a ship radius of 20 and a
+            // The mine's spawn position is set after this. For a ship radius of 20 and a
             // mine radius of 10, it sits 20 + 10 + 8 = 38 along the direction, assuming a
             // unit-length direction.
             owner.Projectiles.Add(mine);

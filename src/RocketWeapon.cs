@@ -22,9 +22,9 @@ namespace BrareTro
 
         protected override void CreateProjectiles(Vector2 direction)
         {
-            RocketProjectile p = new RocketProjectile(owner, direction);
-            p.Initialize();
-            owner.Projectiles.Add(p);
+            RocketProjectile newProjectile = new RocketProjectile(owner, direction);
+            newProjectile.Initialize();
+            owner.Projectiles.Add(newProjectile);
         }
     }
 }
