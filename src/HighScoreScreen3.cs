@@ -310,7 +310,7 @@ namespace BrareTro
             // it is 700 - 210 = 490 pixels wide.
             Rectangle progressBar = new Rectangle((int)backgroundPosition.X + 45, (int)backgroundPosition.Y + 24, progressBarWidth - (int)(timer.PercentComplete * progressBarWidth), 300);
             ScreenManager.SpriteBatch.Draw(this.blankTexture, progressBar, saveColor);
-                        ScreenManager.SpriteBatch.Draw(questionBoxTexture, backgroundPosition, new Color(white.R, white.G, white.B, TransitionAlpha));
+            ScreenManager.SpriteBatch.Draw(questionBoxTexture, backgroundPosition, new Color(white.R, white.G, white.B, TransitionAlpha));
 
             // Rows are drawn straight from the shared table, so the board shows the loaded and
             // inserted entries as soon as Update changes them.
